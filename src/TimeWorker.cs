@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Rewrites the clock text every frame from the local system time.
+/// </summary>
+public class TimeWorker : MonoBehaviour {
+    public Text CurrrentTimeText;
+
+    int hour,
+        minute,
+        second,
+        year,
+        month,
+        day;
+
+    // Start is called before the first frame update
+    void Start () {
+
+    }
+
+    // Update is called once per frame
+    void Update () {
+        hour = System.DateTime.Now.Hour;
+        minute = System.DateTime.Now.Minute;
+        second = System.DateTime.Now.Second;
+
+        year = System.DateTime.Now.Year;
+        month = System.DateTime.Now.Month;
+        day = System.DateTime.Now.Day;
+
+        // Each field is zero-padded, so hour 9, minute 5 and second 3 show as "09:05:03", and the
+        // year always takes four digits.
+        CurrrentTimeText.text = string.Format ("{0:D2}:{1:D2}:{2:D2} {3:D4}/{4:D2}/{5:D2}", hour, minute, second, year, month, day);
+    }
+}
