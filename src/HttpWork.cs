@@ -267,6 +267,13 @@ public class HttpWork : MonoBehaviour
     {
         StartCoroutine(loginLout(loginout));
     }
+    /// <summary>
+    /// 解除身份
+    /// </summary>
+    public void jiechu()
+    {
+        StartCoroutine(loginLout(loginout));
+    }
 
     IEnumerator loginLout(string url)
     {

@@ -39,7 +39,7 @@ public class XITONGCONENT : MonoBehaviour
         Debug.Log(nowIndex);
         foreach (var tr in page)
         {
-            if (((Transform)tr).GetComponent<Text>().text.Contains(guanggaocontent.nowIndex.ToString()))
+            if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
                 Debug.Log(222);
                 ((Transform)tr).GetComponent<indexbutton>().indexOnclick();

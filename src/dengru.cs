@@ -12,7 +12,7 @@ public class dengru : MonoBehaviour {
 
     void change()
     {
-       
+        Destroy(gameObject);
 
     }
 

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// 游戏界面顶部的消息信箱
 /// </summary>
-public class message : MonoBehaviour 
+public partial class message : MonoBehaviour 
 {
     public GameObject tuiguangma;//推广码预设
 	public GameObject tuigangshouyi;//推广收益预设

@@ -1,8 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-public class message : MonoBehaviour {
-    public static bool gaming;
+public partial class message : MonoBehaviour {
 
     /// <summary>
     /// Opens the message prefab only for this exact title, and only once until small_ui clears

@@ -4,7 +4,7 @@ public class right_obj : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-		
+        Singleton<event_manager>.Instance.add_listener("right_position", right_position);
 	}
 
     public void right_position(string name , object udata)

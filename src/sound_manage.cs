@@ -55,6 +55,12 @@ public class sound_manage : single<sound_manage>
         coin_music = gameObject.AddComponent<AudioSource> ();
     }
     public void play_music () {
+        if (music_start == null) {
+            return;
+        }
+        music_start.clip = resource_manager.load_sound("bgm_boss");
+        music_start.loop = true;
+        music_start.Play();
     }
     public void stop_music () {
 

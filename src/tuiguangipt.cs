@@ -11,11 +11,11 @@ public class tuiguangipt : MonoBehaviour {
 
         // Added before the recommend request so that the earnings reply reaches recommendmoney and
         // is written to Money.
-        Singleton<event_manager>.Instance.add_listener ("recommendmoney", recommendmoney);
+        Singleton<event_manager>.Instance.add_listener ("recommend_money", recommendmoney);
         HttpWork.instance.recommend ("1");
     }
     void OnDestroy () {
-        Singleton<event_manager>.Instance.remove_listener ("recommendmoney", recommendmoney);
+        Singleton<event_manager>.Instance.remove_listener ("recommend_money", recommendmoney);
     }
     public void recommendmoney (string name, object udata) {
         if (Money == null)

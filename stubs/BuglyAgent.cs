@@ -1,0 +1,15 @@
+// Stand-in for the Bugly crash-report agent: it logs and sends nothing.
+public static class BuglyAgent
+{
+    public static void ConfigDebugMode(bool enable)
+    {
+    }
+
+    public static void InitWithAppId(string appId)
+    {
+    }
+
+    public static void EnableExceptionHandler()
+    {
+    }
+}
