@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the server stand-in once, points the proxy at it and gives the tests their own
+/// PlayerPrefs file.
+/// </summary>
+public class ServerFixture : IDisposable
+{
+    public static ApiServer.Server server;
+    public static readonly List<string> log = new List<string>();
+
+    public ServerFixture()
+    {
+        string here = AppContext.BaseDirectory;
+        server = ApiServer.Server.Start(0, Path.Combine(here, "seed.json"), Path.Combine(here, "www"));
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "tests-playerprefs-" + Guid.NewGuid().ToString("N") + ".json");
+        Debug.quiet = true;
+        Debug.logged += line => { lock (log) { log.Add(line); } };
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+        File.Delete(PlayerPrefs.path);
+    }
+}
+
+[CollectionDefinition("app")]
+public class AppCollection : ICollectionFixture<ServerFixture>
+{
+}
+
+/// <summary>
+/// Builds scenes as the scenes would and drives frames as a phone does.
+/// </summary>
+public static class App
+{
+    public static ApiServer.State State
+    {
+        get { return ServerFixture.server.State; }
+    }
+
+    /// <summary>
+    /// An empty scene with its Canvas and HttpWork, as every scene of the app has.
+    /// </summary>
+    public static void NewScene()
+    {
+        Runner.Reset();
+        Runner.Frame(0);
+        new GameObject("Canvas").AddComponent<Canvas>();
+        new GameObject("HttpWork").AddComponent<HttpWork>();
+    }
+
+    /// <summary>
+    /// Adds T on a new object under the Canvas, each public Text, InputField, Image, Transform or
+    /// GameObject field given an object of its own, then wakes it.
+    /// </summary>
+    public static T Make<T>(string name = null, Transform parent = null) where T : Component
+    {
+        GameObject go = new GameObject(name ?? typeof(T).Name);
+        go.SetActive(false);
+        go.transform.SetParent(parent ?? GameObject.Find("Canvas").transform, false);
+        T component = go.AddComponent<T>();
+        foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            Type t = field.FieldType;
+            if (t == typeof(Text) || t == typeof(InputField) || t == typeof(Image) || t == typeof(Transform) || t == typeof(GameObject))
+            {
+                GameObject child = new GameObject(field.Name);
+                child.transform.SetParent(go.transform, false);
+                object value = t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
+                field.SetValue(component, value);
+            }
+        }
+        go.SetActive(true);
+        return component;
+    }
+
+    /// <summary>
+    /// Runs frames of dt seconds for the given time, letting requests in flight answer first.
+    /// </summary>
+    public static void Run(float seconds, float dt = 0.1f)
+    {
+        for (float t = 0; t < seconds - 0.0001f; t += dt)
+        {
+            Runner.WaitForRequests();
+            Runner.Frame(dt);
+        }
+        Runner.WaitForRequests();
+    }
+
+    public static string Scene
+    {
+        get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
+    }
+
+    public static void Type(InputField field, string text)
+    {
+        field.text = text;
+    }
+
+    /// <summary>
+    /// A fresh type "0" user on the server, signed in through the app's own login request.
+    /// </summary>
+    public static ApiServer.User SignIn(string type = "0", string referrerCode = "")
+    {
+        string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        ApiServer.User referrer = State.users.FirstOrDefault(u => u.recommend_code == referrerCode);
+        ApiServer.User user = State.AddUser(name, "pw" + name, "139" + (State.users.Count + 10000000).ToString(), "测试", "110101199001011234", type, referrer == null ? 0 : referrer.id);
+        NewScene();
+        HttpWork.instance.loginNumber(user.username, user.password);
+        Run(0.3f);
+        NewScene();
+        return user;
+    }
+
+    public static string Code(string phone)
+    {
+        return State.codes[phone];
+    }
+
+    public static IEnumerable<GameObject> Under(string name)
+    {
+        foreach (Transform t in GameObject.Find("Canvas").transform)
+        {
+            if (t.gameObject.name.StartsWith(name))
+            {
+                yield return t.gameObject;
+            }
+        }
+    }
+
+    public static List<string> Log
+    {
+        get { lock (ServerFixture.log) { return ServerFixture.log.ToList(); } }
+    }
+}
