@@ -47,6 +47,26 @@ public class AppCollection : ICollectionFixture<ServerFixture>
 /// </summary>
 public static class App
 {
+    /// <summary>
+    /// The scenes loaded since NewScene, and what builds each of them beside its Canvas and HttpWork.
+    /// </summary>
+    public static readonly List<string> loaded = new List<string>();
+    public static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
+
+    static App()
+    {
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            loaded.Add(scene.name);
+            new GameObject("Canvas").AddComponent<Canvas>();
+            new GameObject("HttpWork").AddComponent<HttpWork>();
+            if (builders.TryGetValue(scene.name, out Action build))
+            {
+                build();
+            }
+        };
+    }
+
     public static ApiServer.State State
     {
         get { return ServerFixture.server.State; }
@@ -59,6 +79,8 @@ public static class App
     {
         Runner.Reset();
         Runner.Frame(0);
+        loaded.Clear();
+        builders.Clear();
         new GameObject("Canvas").AddComponent<Canvas>();
         new GameObject("HttpWork").AddComponent<HttpWork>();
     }
@@ -104,11 +126,6 @@ public static class App
     public static string Scene
     {
         get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
-    }
-
-    public static void Type(InputField field, string text)
-    {
-        field.text = text;
     }
 
     /// <summary>

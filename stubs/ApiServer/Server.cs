@@ -129,6 +129,8 @@ namespace ApiServer
                         return Fail("用户名或密码错误");
                     }
                     return Ok("登录成功", new { token = State.Login(found), expire = "7200", found.type });
+                case "GET /api/version":
+                    return new { status = "200", message = "获取成功", data = new { download = State.Setting("download"), version = State.Setting("version") } };
                 case "POST /api/forget-password":
                     User named = State.users.FirstOrDefault(u => u.username == Get("username"));
                     if (named == null || named.phone != Get("phone"))
@@ -217,8 +219,6 @@ namespace ApiServer
                     return Ok("获取成功", State.notices.Skip((page - 1) * State.PageSize).Take(State.PageSize).Select((n, i) => new { id = ((page - 1) * State.PageSize + i + 1).ToString(), title = n.GetProperty("title").GetString(), content = n.GetProperty("content").GetString(), created_at = n.GetProperty("created_at").GetString(), date = n.GetProperty("created_at").GetString().Substring(0, 10) }));
                 case "GET /api/article":
                     return State.articles.TryGetValue(get("id"), out string text) ? Ok("获取成功", text) : Fail("文章不存在");
-                case "GET /api/version":
-                    return new { status = "200", message = "获取成功", data = new { download = State.Setting("download"), version = State.Setting("version") } };
                 case "POST /api/feedback-add":
                     if (get("content").Length == 0)
                     {
