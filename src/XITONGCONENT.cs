@@ -42,7 +42,7 @@ public class XITONGCONENT : MonoBehaviour
             if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
                 Debug.Log(222);
-                ((Transform)tr).GetComponent<indexbutton>().indexOnclick();
+                ((Transform)tr).GetComponent<XITONGINDEX>().indexOnclick();
             }
 
         }
@@ -61,7 +61,7 @@ public class XITONGCONENT : MonoBehaviour
             if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
                 Debug.Log(1111);
-                ((Transform)tr).GetComponent<indexbutton>().indexOnclick();
+                ((Transform)tr).GetComponent<XITONGINDEX>().indexOnclick();
             }
 
         }

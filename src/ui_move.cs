@@ -34,14 +34,14 @@ public class ui_move : MonoBehaviour {
     public void objchange(string name,object udata)
     {
         jsondata message =  (jsondata)udata;
+
+        if (i==message.i)
+        {
         money = message.money;
         id = message.id;
         type = message.type;
         time = message.time;
         content = message.content;
-
-        if (i==message.i)
-        {
             Debug.Log(message.i);
             Debug.Log(message.logo);
             if (logo.Contains(message.logo))

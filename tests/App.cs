@@ -123,6 +123,18 @@ public static class App
         Runner.WaitForRequests();
     }
 
+    /// <summary>
+    /// Runs frames of 0.1 s until done holds, for at most maxSeconds; false if it never did.
+    /// </summary>
+    public static bool RunUntil(Func<bool> done, float maxSeconds = 30)
+    {
+        for (float t = 0; t < maxSeconds && !done(); t += 0.1f)
+        {
+            Run(0.1f);
+        }
+        return done();
+    }
+
     public static string Scene
     {
         get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
