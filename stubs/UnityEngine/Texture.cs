@@ -61,7 +61,7 @@ namespace UnityEngine
             return true;
         }
 
-        public Color GetPixel(int x, int y)
+        Color GetPixel(int x, int y)
         {
             x = Math.Clamp(x, 0, width - 1);
             y = Math.Clamp(y, 0, height - 1);
