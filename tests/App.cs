@@ -149,6 +149,10 @@ public static class App
         ApiServer.User referrer = State.users.FirstOrDefault(u => u.recommend_code == referrerCode);
         ApiServer.User user = State.AddUser(name, "pw" + name, "139" + (State.users.Count + 10000000).ToString(), "测试", "110101199001011234", type, referrer == null ? 0 : referrer.id);
         NewScene();
+        Singleton<BankMessage>.Instance.is_bank = false;
+        Singleton<BankMessage>.Instance.user_id = null;
+        Singleton<ZhiFuBaoMessage>.Instance.is_zhifubao = false;
+        Singleton<ZhiFuBaoMessage>.Instance.user_id = null;
         HttpWork.instance.loginNumber(user.username, user.password);
         Run(0.3f);
         NewScene();
@@ -174,5 +178,23 @@ public static class App
     public static List<string> Log
     {
         get { lock (ServerFixture.log) { return ServerFixture.log.ToList(); } }
+    }
+
+    /// <summary>
+    /// Moves a list's page and total out of the list onto the Canvas, and gives the page six labels
+    /// Text1..Text6, each carrying T and a Button.
+    /// </summary>
+    public static void Pager<T>(Transform page, Text total) where T : Component
+    {
+        page.SetParent(GameObject.Find("Canvas").transform, false);
+        total.transform.SetParent(GameObject.Find("Canvas").transform, false);
+        for (int i = 1; i <= 6; i++)
+        {
+            GameObject label = new GameObject("Text" + i);
+            label.transform.SetParent(page, false);
+            label.AddComponent<Text>().text = i.ToString();
+            label.AddComponent<Button>();
+            label.AddComponent<T>();
+        }
     }
 }

@@ -88,24 +88,6 @@ public class ScreenTests
         Assert.Null(Opened("gengxin_yes"));
     }
 
-    /// <summary>
-    /// Moves a list's page and total out of the list onto the Canvas, and gives the page six labels
-    /// Text1..Text6, each carrying T and a Button.
-    /// </summary>
-    public static void Pager<T>(Transform page, Text total) where T : Component
-    {
-        page.SetParent(GameObject.Find("Canvas").transform, false);
-        total.transform.SetParent(GameObject.Find("Canvas").transform, false);
-        for (int i = 1; i <= 6; i++)
-        {
-            GameObject label = new GameObject("Text" + i);
-            label.transform.SetParent(page, false);
-            label.AddComponent<Text>().text = i.ToString();
-            label.AddComponent<Button>();
-            label.AddComponent<T>();
-        }
-    }
-
     [Fact]
     public void Notices_page_and_open_in_a_scrolling_popup()
     {
@@ -119,7 +101,7 @@ public class ScreenTests
         {
             App.SignIn();
             XITONGCONENT list = App.Make<XITONGCONENT>();
-            Pager<XITONGINDEX>(list.page, list.total);
+            App.Pager<XITONGINDEX>(list.page, list.total);
             App.Run(0.2f);
             Assert.Equal(10, list.transform.childCount);
             xitongipt first = list.transform.GetChild(0).GetComponent<xitongipt>();
