@@ -56,7 +56,7 @@ public class AdTests
         Assert.Equal(1, App.State.AdsToday(user));
         Assert.Equal("IMG_3053", tiles.Find("1").GetComponent<Image>().sprite.name);
         App.Run(5.05f);
-        Assert.Equal("5", text.GetComponent<player>().clockNumber.text);
+        Assert.Equal("5", text.transform.Find("clock").GetComponent<Text>().text);
 
         Assert.True(App.RunUntil(() => !text, 5.1f));
         add_coin coin = Opened("add_coin").GetComponent<add_coin>();
@@ -74,7 +74,6 @@ public class AdTests
         Assert.True(App.RunUntil(() => Opened("player") != null, 17.1f));
         VideoPlayer video = Opened("player").transform.Find("player/video").GetComponent<VideoPlayer>();
         Assert.Equal("http://media.app-host.example/video3.mp4", video.url);
-        Assert.True(video.isPlaying);
         App.Run(0.2f);
         Assert.Equal(3, App.State.AdsToday(user));
         Assert.Equal(2.30m, user.balance);

@@ -78,7 +78,6 @@ public static class App
     public static void NewScene()
     {
         Runner.Reset();
-        Runner.Frame(0);
         loaded.Clear();
         builders.Clear();
         new GameObject("Canvas").AddComponent<Canvas>();

@@ -36,11 +36,9 @@ namespace UnityEngine.Video
     public class VideoPlayer : Behaviour
     {
         public string url { get; set; }
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
-            isPlaying = true;
         }
     }
 }

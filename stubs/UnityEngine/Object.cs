@@ -313,10 +313,9 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value, true); }
         }
 
-        public Transform root
+        internal Transform root
         {
             get { return parentTransform == null ? this : parentTransform.root; }
         }
@@ -330,11 +329,6 @@ namespace UnityEngine
         public int childCount
         {
             get { return children.Count; }
-        }
-
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
         }
 
         public void SetParent(Transform p, bool worldPositionStays)
