@@ -32,11 +32,6 @@ public class AdTests
         return game;
     }
 
-    static GameObject Opened(string prefab)
-    {
-        return App.Under(prefab + "(Clone)").LastOrDefault();
-    }
-
     [Fact]
     public void Ads_open_in_turn_are_credited_and_counted_down()
     {
@@ -49,9 +44,9 @@ public class AdTests
         Assert.Equal(200, tiles.Find("1/Image").GetComponent<Image>().sprite.texture.width);
 
         App.Run(6f);
-        Assert.Null(Opened("wenzi"));
-        Assert.True(App.RunUntil(() => Opened("wenzi") != null, 1));
-        GameObject text = Opened("wenzi");
+        Assert.Null(App.Opened("wenzi"));
+        Assert.True(App.RunUntil(() => App.Opened("wenzi") != null, 1));
+        GameObject text = App.Opened("wenzi");
         Assert.Equal("每天浏览广告，轻松赚取收益。", text.transform.Find("Image/GameObject/Image/Text1").GetComponent<Text>().text);
         Assert.Equal(1, App.State.AdsToday(user));
         Assert.Equal("IMG_3053", tiles.Find("1").GetComponent<Image>().sprite.name);
@@ -59,7 +54,7 @@ public class AdTests
         Assert.Equal("5", text.transform.Find("clock").GetComponent<Text>().text);
 
         Assert.True(App.RunUntil(() => !text, 5.1f));
-        add_coin coin = Opened("add_coin").GetComponent<add_coin>();
+        add_coin coin = App.Opened("add_coin").GetComponent<add_coin>();
         App.Run(0.1f);
         Assert.Equal("浏览收益+0.50", coin.transform.Find("Text").GetComponent<Text>().text);
         AudioSource sound = (AudioSource)typeof(sound_manage).GetField("coin_music", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(single<sound_manage>.Instance);
@@ -68,11 +63,11 @@ public class AdTests
         Assert.Equal("0.50", game.todayMoney.text);
         Assert.Equal("0.50", game.totalMoney.text);
 
-        Assert.True(App.RunUntil(() => Opened("image") != null, 7.1f));
+        Assert.True(App.RunUntil(() => App.Opened("image") != null, 7.1f));
         App.Run(0.2f);
-        Assert.Equal(200, Opened("image").transform.Find("Image (1)/Image").GetComponent<Image>().sprite.texture.width);
-        Assert.True(App.RunUntil(() => Opened("player") != null, 17.1f));
-        VideoPlayer video = Opened("player").transform.Find("player/video").GetComponent<VideoPlayer>();
+        Assert.Equal(200, App.Opened("image").transform.Find("Image (1)/Image").GetComponent<Image>().sprite.texture.width);
+        Assert.True(App.RunUntil(() => App.Opened("player") != null, 17.1f));
+        VideoPlayer video = App.Opened("player").transform.Find("player/video").GetComponent<VideoPlayer>();
         Assert.Equal("http://media.app-host.example/video3.mp4", video.url);
         App.Run(0.2f);
         Assert.Equal(3, App.State.AdsToday(user));
@@ -90,12 +85,12 @@ public class AdTests
         GameScene();
         Start_move starter = App.Make<Start_move>();
         App.Run(0.5f);
-        Assert.Equal("今日收益已满,明天再来", Opened("game_goggao").GetComponent<Text>().text);
+        Assert.Equal("今日收益已满,明天再来", App.Opened("game_goggao").GetComponent<Text>().text);
         Assert.False(game_start.start);
 
         starter.Satrt_move();
         App.Run(17.5f);
-        Assert.Equal("今日收益已满", Opened("add_coin").transform.Find("Text").GetComponent<Text>().text);
+        Assert.Equal("今日收益已满", App.Opened("add_coin").transform.Find("Text").GetComponent<Text>().text);
         Assert.Equal(10m, user.balance);
     }
 
@@ -106,10 +101,10 @@ public class AdTests
         Singleton<PersonMessage>.Instance.scee = 2;
         single<sound_manage>.Instance.netinit();
         App.Run(5.1f);
-        Assert.Null(Opened("game_out"));
+        Assert.Null(App.Opened("game_out"));
         App.State.Login(user);
         App.Run(5.5f);
-        Assert.Equal("账号已在其他设备登录", Opened("game_out").GetComponent<Text>().text);
+        Assert.Equal("账号已在其他设备登录", App.Opened("game_out").GetComponent<Text>().text);
         App.Run(10f);
         Assert.Single(App.Under("game_out"));
     }
@@ -132,7 +127,7 @@ public class AdTests
         {
             System.Net.Http.HttpClient.DefaultProxy = proxy;
         }
-        Assert.NotNull(Opened("net_out"));
+        Assert.NotNull(App.Opened("net_out"));
         Assert.Equal("网络中断,请重新登陆", said);
         Assert.False(Singleton<PersonMessage>.Instance.is_login);
         single<sound_manage>.Instance.stopnetinit();

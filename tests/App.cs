@@ -196,4 +196,33 @@ public static class App
             label.AddComponent<T>();
         }
     }
+
+    /// <summary>
+    /// The last popup opened from that prefab under the Canvas.
+    /// </summary>
+    public static GameObject Opened(string prefab)
+    {
+        return Under(prefab + "(Clone)").LastOrDefault();
+    }
+
+    public static game_login LoginScreen()
+    {
+        NewScene();
+        game_login.is_touch = false;
+        return Make<game_login>();
+    }
+
+    /// <summary>
+    /// Signs in on the login screen as a user does.
+    /// </summary>
+    public static game_login SignInWith(string username, string password)
+    {
+        game_login screen = LoginScreen();
+        Run(0.1f);
+        screen.username.text = username;
+        screen.userpassword.text = password;
+        screen.login();
+        Run(0.1f);
+        return screen;
+    }
 }

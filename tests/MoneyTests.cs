@@ -10,11 +10,6 @@ using Xunit;
 [Collection("app")]
 public class MoneyTests
 {
-    static GameObject Opened(string prefab)
-    {
-        return App.Under(prefab + "(Clone)").LastOrDefault();
-    }
-
     static void Bind(ApiServer.User user, string type, string account)
     {
         App.State.accounts.Add(new ApiServer.Account { id = App.State.accounts.Count + 1, user_id = user.id, type = type, name = "测试", account = account, bank_name = "银行" });
@@ -42,7 +37,7 @@ public class MoneyTests
     {
         screen.text.text = amount;
         screen.GetMoney();
-        tixianmima popup = Opened("xitianmima").GetComponent<tixianmima>();
+        tixianmima popup = App.Opened("xitianmima").GetComponent<tixianmima>();
         App.Run(0.1f);
         popup.password.text = password;
         popup.TiXian();
@@ -58,7 +53,7 @@ public class MoneyTests
         TiXian screen = WithdrawScreen();
         screen.text.text = "200";
         screen.GetMoney();
-        Assert.NotNull(Opened("gotogerenshezhi"));
+        Assert.NotNull(App.Opened("gotogerenshezhi"));
 
         Bind(user, "0", "6222000011112222");
         screen = WithdrawScreen();
@@ -66,7 +61,7 @@ public class MoneyTests
         Assert.Equal("可提现金额:500.00", screen.cash_money.text);
         screen.text.text = "200";
         screen.GetMoney();
-        Assert.NotNull(Opened("TIANJIAMIMA"));
+        Assert.NotNull(App.Opened("TIANJIAMIMA"));
 
         user.cash_out_password = "888888";
         screen = WithdrawScreen();
@@ -76,7 +71,7 @@ public class MoneyTests
         screen.text.text = "150";
         screen.GetMoney();
         Assert.Equal("输入金额必须为100的倍数", screen.message.text);
-        Assert.Null(Opened("xitianmima"));
+        Assert.Null(App.Opened("xitianmima"));
 
         tixianmima popup = Withdraw(screen, "200", "000000");
         Assert.Equal("提现密码错误", popup.text.text);
@@ -99,7 +94,7 @@ public class MoneyTests
         screen.zhifbao();
         screen.text.text = "100";
         screen.GetMoney();
-        Assert.NotNull(Opened("gotogerenshezhi"));
+        Assert.NotNull(App.Opened("gotogerenshezhi"));
 
         Bind(user, "1", "pay@example.com");
         screen = WithdrawScreen();
@@ -118,7 +113,7 @@ public class MoneyTests
     {
         ApiServer.User user = App.SignIn();
         App.Make<objResourecs>().Addpassword();
-        TIANJIAMIMA form = Opened("TIANJIAMIMA").GetComponent<TIANJIAMIMA>();
+        TIANJIAMIMA form = App.Opened("TIANJIAMIMA").GetComponent<TIANJIAMIMA>();
         App.Run(0.1f);
         form.newPassWord.text = "123456";
         form.againWord.text = "123465";
@@ -142,7 +137,7 @@ public class MoneyTests
         user.cash_out_password = "111111";
         Bind(user, "0", "6222000011112222");
         App.Make<objResourecs>().moneyPasswordChange();
-        userDataChangeMoneyWord form = Opened("xiugaitixianmima").GetComponent<userDataChangeMoneyWord>();
+        userDataChangeMoneyWord form = App.Opened("xiugaitixianmima").GetComponent<userDataChangeMoneyWord>();
         App.Run(0.1f);
         form.phoneNumber.text = user.phone;
         form.YanZhen();
@@ -171,7 +166,7 @@ public class MoneyTests
     {
         ApiServer.User user = App.SignIn();
         App.Make<objResourecs>().loginPasswordChange();
-        userDataChangeloginPass form = Opened("xiugaidengrumima").GetComponent<userDataChangeloginPass>();
+        userDataChangeloginPass form = App.Opened("xiugaidengrumima").GetComponent<userDataChangeloginPass>();
         App.Run(0.1f);
         form.phoneNumber.text = user.phone;
         form.YanZhen();
@@ -195,15 +190,7 @@ public class MoneyTests
         App.Run(2f);
         Assert.False(form);
 
-        App.NewScene();
-        game_login.is_touch = false;
-        game_login login = App.Make<game_login>();
-        App.Run(0.1f);
-        login.username.text = user.username;
-        login.userpassword.text = "newpass1";
-        login.login();
-        App.Run(0.1f);
-        Assert.Equal("登录成功", login.message.text);
+        Assert.Equal("登录成功", App.SignInWith(user.username, "newpass1").message.text);
     }
 
     [Fact]
@@ -212,7 +199,7 @@ public class MoneyTests
         ApiServer.User user = App.SignIn();
         objResourecs popups = App.Make<objResourecs>();
         popups.addbankCard();
-        userDatayinhangka form = Opened("tianjiayinhangka").GetComponent<userDatayinhangka>();
+        userDatayinhangka form = App.Opened("tianjiayinhangka").GetComponent<userDatayinhangka>();
         App.Run(0.1f);
         form.phonenumber.text = user.phone;
         form.numberOfYanzhen();
@@ -229,7 +216,7 @@ public class MoneyTests
         Assert.Equal(("0", "张三", "6222000033334444", "建设银行"), (bound.type, bound.name, bound.account, bound.bank_name));
 
         popups.bank_list();
-        userDatayBank card = Opened("yijingtianjiayinhangka").GetComponent<userDatayBank>();
+        userDatayBank card = App.Opened("yijingtianjiayinhangka").GetComponent<userDatayBank>();
         App.Run(0.2f);
         Assert.Equal("6222000033334444", card.card.text);
         Assert.Equal("建设银行", card.kaihuahang.text);
@@ -243,7 +230,7 @@ public class MoneyTests
         ApiServer.User user = App.SignIn();
         objResourecs popups = App.Make<objResourecs>();
         popups.addZhiFuBaoId();
-        ZhiFuBaoIDchange form = Opened("TianjiazHIFUbAO 1").GetComponent<ZhiFuBaoIDchange>();
+        ZhiFuBaoIDchange form = App.Opened("TianjiazHIFUbAO 1").GetComponent<ZhiFuBaoIDchange>();
         App.Run(0.1f);
         form.phonenumber.text = user.phone;
         form.numberOfYanzhen();
@@ -261,7 +248,7 @@ public class MoneyTests
         Assert.False(form);
 
         popups.addZhiFuBao();
-        userDatayZhiFuBao shown = Opened("yijingtianjiazhifubao").GetComponent<userDatayZhiFuBao>();
+        userDatayZhiFuBao shown = App.Opened("yijingtianjiazhifubao").GetComponent<userDatayZhiFuBao>();
         App.Run(0.2f);
         Assert.Equal("pay@example.com", shown.zhifubao.text);
         Assert.Equal("李四", shown.peoplename.text);

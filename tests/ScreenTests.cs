@@ -12,11 +12,6 @@ using Xunit;
 [Collection("app")]
 public class ScreenTests
 {
-    static GameObject Opened(string prefab)
-    {
-        return App.Under(prefab + "(Clone)").LastOrDefault();
-    }
-
     /// <summary>
     /// Runs with the server reporting version as the app's newest.
     /// </summary>
@@ -40,7 +35,7 @@ public class ScreenTests
         ApiServer.User user = App.SignIn();
         App.Make<objResourecs>();
         App.Make<small_ui>().gotoshezhi();
-        gerenzhongxin centre = Opened("gerenzhongxin").GetComponent<gerenzhongxin>();
+        gerenzhongxin centre = App.Opened("gerenzhongxin").GetComponent<gerenzhongxin>();
         App.Run(0.2f);
         Assert.Equal("用户名：" + user.username, centre.ID.text);
         Assert.Equal("手机号：" + user.phone, centre.Phone.text);
@@ -72,7 +67,7 @@ public class ScreenTests
             App.Run(0.2f);
             Assert.Equal("用户名：" + user.username, screen.id.text);
             Assert.Equal("0.00", screen.total_money.text);
-            Assert.NotNull(Opened("gengxin_yes"));
+            Assert.NotNull(App.Opened("gengxin_yes"));
 
             App.State.CreditAd(user, 0.8m);
             HttpWork.instance.getUserInfo();
@@ -85,7 +80,7 @@ public class ScreenTests
         App.NewScene();
         App.Make<userdata>();
         App.Run(0.2f);
-        Assert.Null(Opened("gengxin_yes"));
+        Assert.Null(App.Opened("gengxin_yes"));
     }
 
     [Fact]
@@ -120,7 +115,7 @@ public class ScreenTests
             Assert.Equal(2, list.transform.childCount);
 
             list.transform.GetChild(1).GetComponent<xitongipt>().click();
-            GameObject popup = Opened("xitoggoggao");
+            GameObject popup = App.Opened("xitoggoggao");
             App.Run(1f);
             Assert.Equal(longText, popup.transform.Find("Text1").GetComponent<Text>().text);
             Assert.True(popup.transform.position.y > 15);
@@ -144,8 +139,8 @@ public class ScreenTests
         App.Run(0.1f);
         Assert.Equal("VERSION:  1.0", button.Version.text);
         button.Version_isright();
-        Assert.NotNull(Opened("gengxin_no"));
-        Assert.Null(Opened("gengxin_yes"));
+        Assert.NotNull(App.Opened("gengxin_no"));
+        Assert.Null(App.Opened("gengxin_yes"));
 
         WithServerVersion("1.1", () =>
         {
@@ -153,7 +148,7 @@ public class ScreenTests
             App.Run(0.1f);
         });
         button.Version_isright();
-        Opened("gengxin_yes").GetComponent<small_ui>().gengxin();
+        App.Opened("gengxin_yes").GetComponent<small_ui>().gengxin();
         Assert.Equal(App.State.Setting("download"), Application.openedUrls.Last());
     }
 
@@ -229,10 +224,10 @@ public class ScreenTests
         foreach ((Action open, string name) in named)
         {
             open();
-            Assert.NotNull(Opened(name));
+            Assert.NotNull(App.Opened(name));
         }
         App.Run(0.1f);
-        Assert.Equal("请前往个人中心设置账户", Opened("gotogerenshezhi").GetComponent<Text>().text);
+        Assert.Equal("请前往个人中心设置账户", App.Opened("gotogerenshezhi").GetComponent<Text>().text);
     }
 
     [Fact]

@@ -134,17 +134,10 @@ public class SignInTests
         Assert.Equal(new[] { "game_login" }, App.loaded);
     }
 
-    static game_login LoginScreen()
-    {
-        App.NewScene();
-        game_login.is_touch = false;
-        return App.Make<game_login>();
-    }
-
     [Fact]
     public void Sign_in_refuses_empty_fields_and_a_wrong_password()
     {
-        game_login screen = LoginScreen();
+        game_login screen = App.LoginScreen();
         App.Run(0.1f);
         screen.login();
         Assert.Equal("账号或密码不能为空", screen.message.text);
@@ -164,7 +157,7 @@ public class SignInTests
         ApiServer.User user = App.SignIn(type);
         PlayerPrefs.SetInt("is_login", 0);
         Singleton<PersonMessage>.Instance.username = null;
-        game_login screen = LoginScreen();
+        game_login screen = App.LoginScreen();
         App.Run(0.1f);
         screen.username.text = user.username;
         screen.userpassword.text = user.password;
@@ -178,17 +171,6 @@ public class SignInTests
         App.Run(0.2f);
         Assert.Equal(user.username, Singleton<PersonMessage>.Instance.username);
         Assert.Equal(new[] { scene }, App.loaded);
-    }
-
-    static game_login SignInWith(string username, string password)
-    {
-        game_login screen = LoginScreen();
-        App.Run(0.1f);
-        screen.username.text = username;
-        screen.userpassword.text = password;
-        screen.login();
-        App.Run(0.1f);
-        return screen;
     }
 
     [Fact]
@@ -234,7 +216,7 @@ public class SignInTests
 
         ApiServer.User made = App.State.users.Find(u => u.username == name);
         Assert.Equal("GJ0001", App.State.users.Find(u => u.id == made.pid).recommend_code);
-        SignInWith(name, "secret1");
+        App.SignInWith(name, "secret1");
         Assert.Equal(made.token, Singleton<game_ui>.Instance.token);
     }
 
@@ -259,7 +241,7 @@ public class SignInTests
         App.Run(2f);
         Assert.False(panel);
 
-        SignInWith(user.username, "changed1");
+        App.SignInWith(user.username, "changed1");
         Assert.Equal(user.token, Singleton<game_ui>.Instance.token);
     }
 }
