@@ -18,9 +18,6 @@ public class frame_anim : MonoBehaviour {
     }
 
     public void play_loop () {
-        if (anims == null || anims.Length <= 0) {
-            return;
-        }
         is_playing = true;
         frame_index = 0;
         passed_time = 0;
