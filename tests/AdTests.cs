@@ -69,6 +69,7 @@ public class AdTests
         Assert.True(App.RunUntil(() => App.Opened("player") != null, 17.1f));
         VideoPlayer video = App.Opened("player").transform.Find("player/video").GetComponent<VideoPlayer>();
         Assert.Equal("http://media.app-host.example/video3.mp4", video.url);
+        Assert.Equal(360, tiles.Find("right").position.x);
         App.Run(0.2f);
         Assert.Equal(3, App.State.AdsToday(user));
         Assert.Equal(2.30m, user.balance);

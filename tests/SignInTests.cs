@@ -218,6 +218,15 @@ public class SignInTests
         Assert.Equal("GJ0001", App.State.users.Find(u => u.id == made.pid).recommend_code);
         App.SignInWith(name, "secret1");
         Assert.Equal(made.token, Singleton<game_ui>.Instance.token);
+
+        game_login screen = App.LoginScreen();
+        screen.zhucechengongobj.AddComponent<Button>();
+        screen.zhucechenggong();
+        GameObject done = screen.transform.Find("zhucechengongobj(Clone)").gameObject;
+        App.Run(0.1f);
+        done.GetComponent<Button>().onClick.Invoke();
+        App.Run(0.1f);
+        Assert.False(done);
     }
 
     [Fact]
