@@ -121,10 +121,6 @@ namespace UnityEngine
         static GameObject Build(string name, JObject json, List<Action<GameObject>> links)
         {
             GameObject go = new GameObject(name, true);
-            if (json["active"] != null)
-            {
-                go.SetActiveQuiet((bool)json["active"]);
-            }
             if (json["components"] is JObject components)
             {
                 foreach (JProperty entry in components.Properties())
