@@ -134,11 +134,6 @@ public static class App
         return done();
     }
 
-    public static string Scene
-    {
-        get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
-    }
-
     /// <summary>
     /// A fresh type "0" user on the server, signed in through the app's own login request.
     /// </summary>

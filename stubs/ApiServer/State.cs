@@ -105,12 +105,11 @@ namespace ApiServer
             return user;
         }
 
-        public string SendCode(string phone)
+        public void SendCode(string phone)
         {
             string code = random.Next(0, 1000000).ToString("D6", CultureInfo.InvariantCulture);
             codes[phone] = code;
             Console.WriteLine("[SMS] " + phone + ": " + code);
-            return code;
         }
 
         public bool CodeFits(string phone, string code)

@@ -241,7 +241,7 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0)
         {
-            return Values.TryGetValue(key, out object v) && v is long n ? (int)n : Values.TryGetValue(key, out v) && v is int i ? i : defaultValue;
+            return Values.TryGetValue(key, out object v) && v is long n ? (int)n : defaultValue;
         }
 
         public static void SetInt(string key, int value)
