@@ -1386,9 +1386,6 @@ public class HttpWork : MonoBehaviour
             }
             else
             {
-                PlayerPrefs.SetString("login_username", username);
-                PlayerPrefs.SetString("login_password", password);
-                PlayerPrefs.SetInt("is_login", 1);
                 game_login.is_touch = false;
                 Debug.Log(result.text);
                 cmd_msg obj = new cmd_msg();
@@ -1400,7 +1397,9 @@ public class HttpWork : MonoBehaviour
                 Debug.Log("obj.status:" + obj.status);
                 if (obj.status != -1)
                 {
-
+                    PlayerPrefs.SetString("login_username", username);
+                    PlayerPrefs.SetString("login_password", password);
+                    PlayerPrefs.SetInt("is_login", 1);
 
                     Singleton<game_ui>.Instance.token = obj.data.token;
                     Debug.Log("obj.data.token received");

@@ -8,8 +8,8 @@ public class TUIGUANGCONTENT : MonoBehaviour
 {
     /// <summary>
     /// These are static and shared with TUIGUANGINDEX. nowIndex is the current page and maxnumber
-    /// is the page count from the last reply, and both keep their values if this screen is
-    /// destroyed and opened again.
+    /// is the page count from the last reply. Start sets nowIndex back to page 1 when the screen
+    /// opens again.
     /// </summary>
     public static int nowIndex = 1;
     public static int changeIndex = 6;
@@ -111,6 +111,7 @@ public class TUIGUANGCONTENT : MonoBehaviour
     }
     void Start()
     {
+        nowIndex = 1;
         Singleton<event_manager>.Instance.add_listener("recommendconent", guanggao);
         HttpWork.instance.recommend("1");
     }

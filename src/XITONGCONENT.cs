@@ -71,6 +71,7 @@ public class XITONGCONENT : MonoBehaviour
     }
     void Start()
     {
+        nowIndex = 1;
         Singleton<event_manager>.Instance.add_listener("xitonggonggao", guanggao);
         HttpWork.instance.notice("1");
     }

@@ -24,7 +24,7 @@ public class register : MonoBehaviour {
     public Text yanZhenButton;
     /// <summary>
     /// This is static as well. While a countdown runs, no panel can request another code; timer
-    /// clears it at zero.
+    /// clears it at zero, and OnDestroy when the panel goes with its countdown.
     /// </summary>
     static bool touch;
     public Text rigestmessage;
@@ -45,6 +45,7 @@ public class register : MonoBehaviour {
 
     }
     private void OnDestroy () {
+        touch = false;
         Singleton<event_manager>.Instance.remove_listener ("yanzhenxingxi", yanzhenxingxi);
         Singleton<event_manager>.Instance.remove_listener ("registersucess", zhuchechenggong);
         Singleton<event_manager>.Instance.remove_listener ("registerfail", zhucheFail);

@@ -64,9 +64,7 @@ public class sound_manage : single<sound_manage>
     }
     public void stop_music () {
 
-        // Without a default, GetInt returns 0 for a missing key, so this stops only after a choice
-        // of 1 has been saved.
-        int isplay = PlayerPrefs.GetInt("music_is_play");
+        int isplay = PlayerPrefs.GetInt("music_is_play", 1);
         if (isplay == 1) {
             if (music_start == null) {
                 return;

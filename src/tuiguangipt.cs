@@ -9,10 +9,10 @@ public class tuiguangipt : MonoBehaviour {
     void Start () {
         IDname.text = Singleton<PersonMessage>.Instance.username;
 
-        // Added before the recommend request so that the earnings reply reaches recommendmoney and
+        // Added before the user-info request so that its recommend_money reaches recommendmoney and
         // is written to Money.
         Singleton<event_manager>.Instance.add_listener ("recommend_money", recommendmoney);
-        HttpWork.instance.recommend ("1");
+        HttpWork.instance.getUserInfo ();
     }
     void OnDestroy () {
         Singleton<event_manager>.Instance.remove_listener ("recommend_money", recommendmoney);

@@ -135,7 +135,8 @@ public static class App
     }
 
     /// <summary>
-    /// A fresh type "0" user on the server, signed in through the app's own login request.
+    /// A fresh type "0" user on the server, signed in through the app's own login request in a new
+    /// session, where no screen has yet set the flags that keep user info from changing scene.
     /// </summary>
     public static ApiServer.User SignIn(string type = "0", string referrerCode = "")
     {
@@ -147,6 +148,7 @@ public static class App
         Singleton<BankMessage>.Instance.user_id = null;
         Singleton<ZhiFuBaoMessage>.Instance.is_zhifubao = false;
         Singleton<ZhiFuBaoMessage>.Instance.user_id = null;
+        TiXian.isback = gerenzhongxin.isback = message.gaming = false;
         HttpWork.instance.loginNumber(user.username, user.password);
         Run(0.3f);
         NewScene();

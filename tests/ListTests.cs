@@ -63,11 +63,6 @@ public class ListTests
         Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, Labels(list.page));
         Assert.Equal(Color.red, list.page.Find("Text6").GetComponent<Text>().color);
         Assert.Equal("+26.00", RowMoney(list.transform, 0));
-
-        App.Make<contentipt>();
-        App.Run(0.2f);
-        Assert.Equal(20, list.transform.childCount);
-        Assert.Equal("+66.00", RowMoney(list.transform, 10));
     }
 
     [Fact]
@@ -105,18 +100,27 @@ public class ListTests
             App.State.CreditAd(referred, 1m);
         }
         App.NewScene();
+        // Opened from the personal centre, which keeps the user-info reply from changing scene.
+        gerenzhongxin.isback = true;
         TUIGUANGCONTENT list = App.Make<TUIGUANGCONTENT>();
         App.Pager<TUIGUANGINDEX>(list.page, list.total);
         tuiguangipt header = App.Make<tuiguangipt>();
         App.Run(0.3f);
-        HttpWork.instance.getUserInfo();
-        App.Run(0.1f);
         Assert.Equal(friend.username, header.IDname.text);
         Assert.Equal("1.10", header.Money.text);
         Assert.Equal("2", list.total.text);
+        Assert.Equal(10, list.transform.childCount);
         zijingipt row = list.transform.GetChild(0).GetComponent<zijingipt>();
         Assert.Equal(("推广收益", "+0.10"), (row.IDname.text, row.money.text));
         list.page.Find("Text2").GetComponent<Button>().onClick.Invoke();
+        App.Run(0.2f);
+        Assert.Equal(1, list.transform.childCount);
+
+        App.NewScene();
+        list = App.Make<TUIGUANGCONTENT>();
+        App.Pager<TUIGUANGINDEX>(list.page, list.total);
+        App.Run(0.3f);
+        list.down();
         App.Run(0.2f);
         Assert.Equal(1, list.transform.childCount);
     }

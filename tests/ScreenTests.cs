@@ -121,6 +121,14 @@ public class ScreenTests
             Assert.True(popup.transform.position.y > 15);
 
             App.NewScene();
+            list = App.Make<XITONGCONENT>();
+            App.Pager<XITONGINDEX>(list.page, list.total);
+            App.Run(0.2f);
+            list.down();
+            App.Run(0.2f);
+            Assert.Equal(2, list.transform.childCount);
+
+            App.NewScene();
             xitongcontent plain = App.Make<xitongcontent>();
             App.Run(0.2f);
             Assert.Equal(10, plain.transform.childCount);

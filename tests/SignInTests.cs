@@ -137,6 +137,7 @@ public class SignInTests
     [Fact]
     public void Sign_in_refuses_empty_fields_and_a_wrong_password()
     {
+        PlayerPrefs.SetInt("is_login", 0);
         game_login screen = App.LoginScreen();
         App.Run(0.1f);
         screen.login();
@@ -147,6 +148,8 @@ public class SignInTests
         App.Run(0.2f);
         Assert.Equal("用户名或密码错误", screen.message.text);
         Assert.Empty(App.loaded);
+        Assert.Equal(0, PlayerPrefs.GetInt("is_login"));
+        Assert.NotEqual("wrong", PlayerPrefs.GetString("login_password"));
     }
 
     [Theory]
@@ -173,17 +176,23 @@ public class SignInTests
         Assert.Equal(new[] { scene }, App.loaded);
     }
 
-    [Fact]
-    public void Sign_up_counts_down_refuses_a_wrong_code_then_registers()
+    static register SignUpPanel(string phone)
     {
-        App.NewScene();
         register panel = App.Make<register>();
         panel.yanzhen.gameObject.AddComponent<CanvasGroup>();
-        string phone = "137" + DateTime.Now.Ticks % 100000000;
         panel.phoneNumber.text = phone;
         App.Run(0.1f);
         panel.numberOfYanzhen();
         App.Run(0.1f);
+        return panel;
+    }
+
+    [Fact]
+    public void Sign_up_counts_down_refuses_a_wrong_code_then_registers()
+    {
+        App.NewScene();
+        string phone = "137" + DateTime.Now.Ticks % 100000000;
+        register panel = SignUpPanel(phone);
         Assert.Equal("验证码发送成功,请注意查收", panel.yanzhen.text);
         Assert.Equal("60", panel.yanZhenButton.text);
         string code = App.Code(phone);
@@ -203,8 +212,6 @@ public class SignInTests
         App.Run(2.5f);
         Assert.Equal("验证码错误", panel.rigestmessage.text);
         Assert.True(panel);
-        App.Run(57f);
-        Assert.Equal("重发", panel.yanZhenButton.text);
 
         panel.yanZhenMa.text = code;
         panel.registerPeople();
@@ -213,6 +220,13 @@ public class SignInTests
         Assert.Equal("快速注册", panel.zhuce.text);
         App.Run(2f);
         Assert.False(panel);
+
+        string phone2 = "136" + DateTime.Now.Ticks % 100000000;
+        register second = SignUpPanel(phone2);
+        Assert.Equal("60", second.yanZhenButton.text);
+        Assert.Matches("^[0-9]{6}$", App.Code(phone2));
+        App.Run(60f);
+        Assert.Equal("重发", second.yanZhenButton.text);
 
         ApiServer.User made = App.State.users.Find(u => u.username == name);
         Assert.Equal("GJ0001", App.State.users.Find(u => u.id == made.pid).recommend_code);

@@ -14,26 +14,35 @@ public class WidgetTests
     public void Music_on_and_off_plays_stops_and_is_saved()
     {
         App.NewScene();
-        PlayerPrefs.SetInt("music_is_play", 1);
-        Singleton<PersonMessage>.Instance.is_playing = false;
-        App.Make<game_musiv>();
-        music toggle = App.Make<music>();
-        App.Run(0.1f);
-        AudioSource bgm = single<sound_manage>.Instance.GetComponent<AudioSource>();
-        Assert.True(bgm.isPlaying);
-        Assert.Equal("bgm_boss", bgm.clip.name);
-        Assert.True(bgm.loop);
-        Assert.True(toggle.music_start.activeSelf);
+        string saved = PlayerPrefs.path;
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "fresh-install-" + Guid.NewGuid().ToString("N") + ".json");
+        try
+        {
+            Singleton<PersonMessage>.Instance.is_playing = false;
+            App.Make<game_musiv>();
+            music toggle = App.Make<music>();
+            App.Run(0.1f);
+            AudioSource bgm = single<sound_manage>.Instance.GetComponent<AudioSource>();
+            Assert.True(bgm.isPlaying);
+            Assert.Equal("bgm_boss", bgm.clip.name);
+            Assert.True(bgm.loop);
+            Assert.True(toggle.music_start.activeSelf);
 
-        toggle.isTouch();
-        Assert.False(bgm.isPlaying);
-        Assert.Equal(0, PlayerPrefs.GetInt("music_is_play"));
-        Assert.True(toggle.music_stop.activeSelf);
-        Assert.False(toggle.music_start.activeSelf);
+            toggle.isTouch();
+            Assert.False(bgm.isPlaying);
+            Assert.Equal(0, PlayerPrefs.GetInt("music_is_play"));
+            Assert.True(toggle.music_stop.activeSelf);
+            Assert.False(toggle.music_start.activeSelf);
 
-        toggle.isTouch();
-        Assert.True(bgm.isPlaying);
-        Assert.Equal(1, PlayerPrefs.GetInt("music_is_play"));
+            toggle.isTouch();
+            Assert.True(bgm.isPlaying);
+            Assert.Equal(1, PlayerPrefs.GetInt("music_is_play"));
+        }
+        finally
+        {
+            File.Delete(PlayerPrefs.path);
+            PlayerPrefs.path = saved;
+        }
 
         game_music panel = App.Make<game_music>();
         panel.touch();
