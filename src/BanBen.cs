@@ -51,8 +51,9 @@ public class BanBen : MonoBehaviour
         {
             NewData += (Data[i]);
         }
-        float www_BanBenHao;
-        float.TryParse(NewData, out www_BanBenHao);
+        // Versions are compared number by number, so "1.10" is newer than "1.9" and "1.0.1" parses.
+        System.Version www_BanBenHao;
+        System.Version.TryParse(NewData, out www_BanBenHao);
 
         WWW gxnr = new WWW("http://www.app-host.example/zcgxnr.txt");
 
@@ -62,15 +63,15 @@ public class BanBen : MonoBehaviour
         yield return tfxq;
 
         //当前版本
-        float currentBanBenHao = float.Parse(Application.version);
+        System.Version currentBanBenHao = new System.Version(Application.version);
         
         if (bbh.isDone && bbh.error == null)
         {
 
             zhuangtai.text = "服务器连接成功！";
             BanBenHao.text = bbh.text;
-            // 是否停服？
-            if (www_BanBenHao == 0)
+            // 是否停服？ "0" is no version number and leaves www_BanBenHao null.
+            if (www_BanBenHao == null)
             {
                 TingFuPlane.SetActive(true);
                 TingFuXiangQing.text = tfxq.text;

@@ -972,7 +972,7 @@ public class HttpWork : MonoBehaviour
 
             }
             number++;
-            if (number >= obj.data.Length - 1)
+            if (number >= obj.data.Length)
             {
                 number = 0;
             }

@@ -39,9 +39,14 @@ public class ImAge : MonoBehaviour
 
         WWW www = new WWW(path);
         yield return www;
+        // A failed download keeps the sprite as it was.
+        if (www.error != null)
+        {
+            yield break;
+        }
         Texture2D tex2d = new Texture2D(width, height);
-        tex2d = ScaleTexture(tex2d, width, height);
         www.LoadImageIntoTexture(tex2d);
+        tex2d = ScaleTexture(tex2d, width, height);
         Debug.Log(www.bytes.Length);
         Sprite spr = Sprite.Create(tex2d, new Rect(0, 0, width, height), Vector2.zero);
         transform.GetComponent<Image>().sprite = spr;
@@ -51,11 +56,11 @@ public class ImAge : MonoBehaviour
     {
         //缩放
         Texture2D texture = new Texture2D(Width, Height, source.format, false);
-        for (int i = 0; i < texture.width; i++)
+        for (int i = 0; i < texture.height; i++)
         {
-            for (int j = 0; j < texture.height; j++)
+            for (int j = 0; j < texture.width; j++)
             {
-                Color newColor = texture.GetPixelBilinear((float)j / (float)texture.width, (float)i / (float)texture.height);
+                Color newColor = source.GetPixelBilinear((float)j / (float)texture.width, (float)i / (float)texture.height);
                 texture.SetPixel(j, i, newColor);
             }
         }

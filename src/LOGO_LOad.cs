@@ -55,9 +55,14 @@ public class LOGO_LOad : MonoBehaviour
 
         WWW www = new WWW(path);
         yield return www;
-        Texture2D tex2d = new Texture2D(www.texture.width, www.texture.height);
+        // A failed download keeps the sprite as it was.
+        if (www.error != null)
+        {
+            yield break;
+        }
+        Texture2D tex2d = new Texture2D(2, 2);
         www.LoadImageIntoTexture(tex2d);
-        Sprite spr = Sprite.Create(tex2d, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
+        Sprite spr = Sprite.Create(tex2d, new Rect(0, 0, tex2d.width, tex2d.height), Vector2.zero);
         transform.GetComponent<Image>().sprite = spr;
     }
 
@@ -65,11 +70,11 @@ public class LOGO_LOad : MonoBehaviour
     {
         //缩放
         Texture2D texture = new Texture2D(Width, Height, source.format, false);
-        for (int i = 0; i < texture.width; i++)
+        for (int i = 0; i < texture.height; i++)
         {
-            for (int j = 0; j < texture.height; j++)
+            for (int j = 0; j < texture.width; j++)
             {
-                Color newColor = texture.GetPixelBilinear((float)j / (float)texture.width, (float)i / (float)texture.height);
+                Color newColor = source.GetPixelBilinear((float)j / (float)texture.width, (float)i / (float)texture.height);
                 texture.SetPixel(j, i, newColor);
             }
         }

@@ -56,8 +56,8 @@ public class UnitySingleton<T> : MonoBehaviour where T : Component// 继承MonoB
         }
     }
     /// <summary>
-    /// The first Awake claims the slot and survives scene loads, and any later copy destroys its
-    /// own GameObject. Overrides must call base.Awake.
+    /// The first Awake claims the slot, unless Instance already found this copy, and survives scene
+    /// loads; any later copy destroys its own GameObject. Overrides must call base.Awake.
     /// </summary>
     public virtual void Awake()
     {
@@ -66,7 +66,7 @@ public class UnitySingleton<T> : MonoBehaviour where T : Component// 继承MonoB
         {
             _instance = this as T;
         }
-        else
+        else if (_instance != this)
         {
             Destroy(gameObject);  //避免重复创建
         }

@@ -18,8 +18,8 @@ public class TIANJIAMIMA : MonoBehaviour
         Singleton<event_manager>.Instance.remove_listener("AddPassWord", tixianyanzhenma);
     }
     /// <summary>
-    /// udata is the reply text and is shown as is. A reply containing "功" or "c" schedules success
-    /// in 2 s, and an empty reply schedules nothing.
+    /// udata is the reply text and is shown as is. A reply containing "功" or "c" makes is_cash "1",
+    /// dispatches "TianJiaTiXianMiMa" and schedules success in 2 s; an empty reply does nothing.
     /// </summary>
     public void tixianyanzhenma(string name, object udata)
     {
@@ -28,6 +28,8 @@ public class TIANJIAMIMA : MonoBehaviour
         {
             if (message.text.Contains("功") || message.text.Contains("c"))
             {
+                Singleton<PersonMessage>.Instance.is_cash = "1";
+                Singleton<event_manager>.Instance.dispatch_event("TianJiaTiXianMiMa", null);
                 Invoke("success", 2f);
                 return;
             }
@@ -41,8 +43,7 @@ public class TIANJIAMIMA : MonoBehaviour
         Destroy(gameObject);
     }
     /// <summary>
-    /// Both fields must match before anything is sent. is_cash becomes "1" and "TianJiaTiXianMiMa"
-    /// is dispatched as soon as AddMima returns.
+    /// Both fields must match before anything is sent; the reply comes back through "AddPassWord".
     /// </summary>
     public void changePassWord()
     {
@@ -52,8 +53,6 @@ public class TIANJIAMIMA : MonoBehaviour
             return;
         }
         HttpWork.instance.AddMima(newPassWord.text);
-        Singleton<PersonMessage>.Instance.is_cash = "1";
-        Singleton<event_manager>.Instance.dispatch_event("TianJiaTiXianMiMa", null);
     }
     // Update is called once per frame
     void Update()

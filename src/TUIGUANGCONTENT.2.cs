@@ -139,7 +139,7 @@ public class TUIGUANGCONTENT : MonoBehaviour
         total.text = ipt.data.pageCount;
         Debug.Log("ipt.pageCount:" + ipt.pageCount);
         Debug.Log("ipt.total:" + ipt.total);
-        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * ipt.data.list.Length);
         // Rows are added under this object, so the old children must be cleared first.
         // TUIGUANGINDEX.indexOnclick does this.
         for (int i = 0; i < ipt.data.list.Length; i++)

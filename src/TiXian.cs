@@ -74,6 +74,8 @@ public class TiXian : MonoBehaviour {
     }
     void OnDestroy ()
     {
+        Singleton<event_manager>.Instance.remove_listener ("tixianjinbi", tixianjinbi);
+        Singleton<event_manager>.Instance.remove_listener ("CashMoney", CashMoney);
         Singleton<event_manager>.Instance.remove_listener ("zhifubaoxingxi", ZhiFuBaoXingXi);
         Singleton<event_manager>.Instance.remove_listener ("yinhangkaxingxi", YinHangXingXi);
         Singleton<event_manager>.Instance.remove_listener ("xitian", TiXi);
@@ -106,10 +108,10 @@ public class TiXian : MonoBehaviour {
 
         Debug.Log ("ZhiFuBaoMessage.Instance.is_zhifubao:" + Singleton<ZhiFuBaoMessage>.Instance.is_zhifubao);
         //判断会员提现密码
-        if (Singleton<BankMessage>.Instance.is_bank && yinghanka.sprite == yes && Singleton<PersonMessage>.Instance.is_cash.Contains ("0")) {
+        if (Singleton<BankMessage>.Instance.is_bank && yinghanka.sprite == yes && Singleton<PersonMessage>.Instance.is_cash != null && Singleton<PersonMessage>.Instance.is_cash.Contains ("0")) {
             objResourecs.instance.Addpassword ();
             return;
-        } else if (Singleton<ZhiFuBaoMessage>.Instance.is_zhifubao && zhifubao.sprite == yes && Singleton<PersonMessage>.Instance.is_cash.Contains ("0")) {
+        } else if (Singleton<ZhiFuBaoMessage>.Instance.is_zhifubao && zhifubao.sprite == yes && Singleton<PersonMessage>.Instance.is_cash != null && Singleton<PersonMessage>.Instance.is_cash.Contains ("0")) {
             objResourecs.instance.Addpassword ();
             return;
         }
@@ -123,6 +125,10 @@ public class TiXian : MonoBehaviour {
         }
 
         Debug.Log ("BankMessage.Instance.account");
+        // A null cash_min becomes "0" before any amount check parses it.
+        if (Singleton<PersonMessage>.Instance.cash_min == null) {
+            Singleton<PersonMessage>.Instance.cash_min = "0";
+        }
         // yinghanka showing no means the online-payment account is the chosen method.
         if (yinghanka.sprite == no) {
             Debug.Log ("支付提现");
@@ -136,9 +142,9 @@ public class TiXian : MonoBehaviour {
                 objResourecs.instance.Addpassword ();
                 return;
             }
-            // Rejects the placeholder text, an empty field, or an amount below cash_min; int.Parse
-            // throws on text that is not a whole number.
-            if (text.text.Contains ("输入提现金额") || text.text.Length < 1 || int.Parse (text.text) < int.Parse (Singleton<PersonMessage>.Instance.cash_min) || text.text == null) {
+            // Rejects the placeholder text, an empty field, text that is not a whole number, or an
+            // amount below cash_min.
+            if (text.text.Contains ("输入提现金额") || text.text.Length < 1 || !int.TryParse (text.text, out int money) || money < int.Parse (Singleton<PersonMessage>.Instance.cash_min) || text.text == null) {
                 this.message.text = "提取金额不得小于:" + Singleton<PersonMessage>.Instance.cash_min;
                 return;
             }
@@ -167,7 +173,7 @@ public class TiXian : MonoBehaviour {
                 return;
             }
             //判断提现最少
-            if (text.text.Contains ("输入提现金额") || text.text.Length < 1 || int.Parse (text.text) < int.Parse (Singleton<PersonMessage>.Instance.cash_min) || text.text == null) {
+            if (text.text.Contains ("输入提现金额") || text.text.Length < 1 || !int.TryParse (text.text, out int money) || money < int.Parse (Singleton<PersonMessage>.Instance.cash_min) || text.text == null) {
                 this.message.text = "提取金额不得小于:" + Singleton<PersonMessage>.Instance.cash_min;
                 return;
             }
@@ -179,11 +185,7 @@ public class TiXian : MonoBehaviour {
             int amount = int.Parse (text.text);
             Debug.Log (amount);
             Debug.Log (Singleton<PersonMessage>.Instance.cash_min);
-            // A null cash_min becomes "0" before the checks are repeated below.
-            if (Singleton<PersonMessage>.Instance.cash_min == null) {
-                Singleton<PersonMessage>.Instance.cash_min = "0";
-            }
-            if (text.text.Contains ("输入提现金额") || text.text.Length < 1 || int.Parse (text.text) < int.Parse (Singleton<PersonMessage>.Instance.cash_min) || text.text == null) {
+            if (text.text.Contains ("输入提现金额") || text.text.Length < 1 || !int.TryParse (text.text, out money) || money < int.Parse (Singleton<PersonMessage>.Instance.cash_min) || text.text == null) {
                 this.message.text = "提取金额不得小于:" + Singleton<PersonMessage>.Instance.cash_min;
                 return;
             }

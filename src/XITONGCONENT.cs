@@ -88,7 +88,7 @@ public class XITONGCONENT : MonoBehaviour
     public void guanggao(string name, object udata)
     {
         sys_msg ipt = (sys_msg)udata;
-        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * ipt.data.Length);
         for (int i = 0; i < ipt.data.Length; i++)
         {
 

@@ -84,6 +84,7 @@ public class game_start : MonoBehaviour {
     {
         Singleton<event_manager>.Instance.remove_listener("total_money", total_Money);
         Singleton<event_manager>.Instance.remove_listener("recommend_money", recommendmoney);
+        Singleton<event_manager>.Instance.remove_listener("todaymoney", today_money);
         Singleton<event_manager>.Instance.remove_listener("game_over", game_over);
     }
 

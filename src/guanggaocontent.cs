@@ -158,7 +158,7 @@ public class guanggaocontent : MonoBehaviour {
         Debug.Log("ipt.pageCount:" + ipt.pageCount);
         Debug.Log("ipt.total:" + ipt.total);
 
-        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * 1);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * ipt.data.list.Length);
         for (int i = 0; i < ipt.data.list.Length; i++)
         {
             GameObject button = resource_manager.ipt_prefab("iptzijing");

@@ -9,6 +9,7 @@ public class objMove : MonoBehaviour {
     int length;
     // Use this for initialization
     void Start () {
+        crossnumber = Screen.width / 6;
         Singleton<event_manager>.Instance.add_listener("objstartmove", objstartmove);
 	}
     int number = 1;
@@ -98,7 +99,7 @@ public class objMove : MonoBehaviour {
     {
         Singleton<event_manager>.Instance.remove_listener("objstartmove", objstartmove);
     }
-    int crossnumber = Screen.width / 6;
+    int crossnumber;
     float time_nmuber = 7;
     // Update is called once per frame
     void Update () {

@@ -53,7 +53,7 @@ public class passwordreturn : MonoBehaviour
     {
         Singleton<event_manager>.Instance.remove_listener("zhaohuimimayanzhen", zhaohuimimayanzhen);
         Singleton<event_manager>.Instance.remove_listener("passwordchange", passwordchange);
-        Singleton<event_manager>.Instance.remove_listener("zhaohuimimayanzhen", zhaohuimima);
+        Singleton<event_manager>.Instance.remove_listener("zhaohuimima", zhaohuimima);
         Singleton<event_manager>.Instance.remove_listener("zhaohuimima", zhucheFail);
     }
     public void zhaohuimimayanzhen(string name, object udata)

@@ -28,15 +28,15 @@ public class single<T>:MonoBehaviour where T:Component {
         }
     }
     /// <summary>
-    /// The first instance survives scene loads. A later copy destroys its whole GameObject, not
-    /// just this component.
+    /// The first instance survives scene loads, also when Instance found it before this Awake. A
+    /// later copy destroys its whole GameObject, not just this component.
     /// </summary>
     public virtual void Awake() {
         DontDestroyOnLoad(gameObject);
         if (_instance == null) {
             _instance = this as T;
         }
-        else
+        else if (_instance != this)
         {
             Destroy(gameObject);
         }

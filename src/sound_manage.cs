@@ -27,7 +27,9 @@ public class sound_manage : single<sound_manage>
         CancelInvoke();
     }
     public void netinit () {
-        // Pings every 5 seconds, with the first one after 5 seconds.
+        // Pings every 5 seconds, with the first one after 5 seconds, in place of any ping already
+        // running.
+        CancelInvoke("timer");
         InvokeRepeating("timer", 5f, 5f);
         GL.Clear(false, true, Color.black);
 

@@ -133,7 +133,7 @@ public class tuaduicontent : MonoBehaviour
         maxint = int.Parse(self.data.pageCount);
         maxnumber = int.Parse(self.data.pageCount);
         total.text = self.data.pageCount;
-        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200);
+        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * self.data.list.Length);
         for (int i = 0; i < self.data.list.Length; i++)
         {
             var prefabs = resource_manager.ipt_prefab("ipt_dif");

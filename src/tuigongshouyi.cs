@@ -126,7 +126,7 @@ public class tuigongshouyi : MonoBehaviour
         maxint = int.Parse(self.data.pageCount);
         maxnumber = int.Parse(self.data.pageCount);
         total.text = self.data.pageCount;
-        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200);
+        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * self.data.list.Length);
         for (int i = 0; i < self.data.list.Length; i++)
         {
             var prefabs = resource_manager.ipt_prefab("iptzijing");

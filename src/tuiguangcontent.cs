@@ -18,7 +18,7 @@ public class tuiguangcontent : MonoBehaviour {
     {
         msg_recommend ipt = (msg_recommend)udata;
         Debug.Log(ipt.data.Length);
-        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * 1);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * ipt.data.Length);
         for (int i = 0; i < ipt.data.Length; i++)
         {
             GameObject button = resource_manager.ipt_prefab("iptzijing");

@@ -31,6 +31,11 @@ public class ui_move : MonoBehaviour {
         Singleton<event_manager>.Instance.add_listener("objchange", objchange);
     }
 
+    private void OnDestroy()
+    {
+        Singleton<event_manager>.Instance.remove_listener("objchange", objchange);
+    }
+
     public void objchange(string name,object udata)
     {
         jsondata message =  (jsondata)udata;

@@ -58,8 +58,11 @@ public class userDataChangeMoneyWord : MonoBehaviour {
         message.text = (string) udata;
         int i;
         for (i = 0; i < message.text.Length; i++) {
-            // Success replies contain "功" or "c"; the screen closes two seconds later.
+            // Success replies contain "功" or "c": the password counts as set, gerenzhongxin is asked
+            // to relabel, and the screen closes two seconds later.
             if (message.text.Contains ("功")|| message.text.Contains("c")) {
+                Singleton<PersonMessage>.Instance.is_cash = "1";
+                Singleton<event_manager>.Instance.dispatch_event ("TianJiaTiXianMiMa", null);
                 Invoke("success",2.0f);
                 return;
             }
@@ -95,10 +98,5 @@ public class userDataChangeMoneyWord : MonoBehaviour {
         }
         //修改提现密码
         HttpWork.instance.moneyPasswordChange (phoneNumber.text, YanZhenMa.text, newPassWord.text);
-
-        // Marks the password as set and asks gerenzhongxin to relabel right after sending, without
-        // waiting for the reply.
-        Singleton<PersonMessage>.Instance.is_cash = "1";
-        Singleton<event_manager>.Instance.dispatch_event ("TianJiaTiXianMiMa", null);
     }
 }

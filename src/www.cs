@@ -59,10 +59,14 @@ public class Www : MonoBehaviour {
     IEnumerator Load (string path) {
         WWW www = new WWW (path);
         yield return www;
+        // A failed download keeps the sprite as it was.
+        if (www.error != null) {
+            yield break;
+        }
 
         Texture2D tex2d = new Texture2D (500, 500);
-        tex2d = ScaleTexture(tex2d, width, height);
         www.LoadImageIntoTexture(tex2d);
+        tex2d = ScaleTexture(tex2d, width, height);
         Debug.Log (www.bytes.Length);
         Sprite spr = Sprite.Create (tex2d, new Rect (0, 0, width, height), Vector2.zero);
         image.sprite = spr;
@@ -74,8 +78,8 @@ public class Www : MonoBehaviour {
     /// </summary>
     public Texture2D ScaleTexture (Texture2D source, int Width, int Height) {
         Texture2D tex = new Texture2D (Width, Height, source.format, false);
-        for (int i = 0; i < tex.width; i++) {
-            for (int j = 0; j < tex.height; j++) {
+        for (int i = 0; i < tex.height; i++) {
+            for (int j = 0; j < tex.width; j++) {
                 Color color = source.GetPixelBilinear ((float) j / (float) tex.width, (float) i / (float) tex.height);
                 tex.SetPixel (j, i, color);
             }

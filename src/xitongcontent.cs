@@ -14,7 +14,7 @@ public class xitongcontent : MonoBehaviour {
     {
         sys_msg ipt = (sys_msg)udata;
         Debug.Log(ipt.data.Length);
-        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * 1);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * ipt.data.Length);
         for (int i = 0; i < ipt.data.Length; i++)
         {
             GameObject button = resource_manager.ipt_prefab("iptxitonggonggao");

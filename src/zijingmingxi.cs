@@ -143,7 +143,7 @@ public class ZIJINGMINGXI : MonoBehaviour {
         maxint = int.Parse(ipt.data.pageCount);
         maxnumber = int.Parse(ipt.data.pageCount);
         total.text = ipt.data.pageCount;
-        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * 1);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * ipt.data.list.Length);
         for (int i = 0; i < ipt.data.list.Length; i++)
         {
             GameObject button = resource_manager.ipt_prefab("iptzijing");

@@ -76,6 +76,33 @@ public class AdTests
     }
 
     [Fact]
+    public void Each_tile_takes_its_ads_change_also_after_the_scene_is_opened_again()
+    {
+        App.SignIn();
+        GameScene();
+        App.Run(0.5f);
+        GameScene();
+        App.Run(0.5f);
+        System.Text.Json.JsonElement video = App.State.ads[2];
+        string changed = video.GetRawText().Replace("\"1.00\"", "\"1.50\"").Replace("logo3", "logo1");
+        App.State.ads[2] = System.Text.Json.JsonDocument.Parse(changed).RootElement.Clone();
+        try
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                HttpWork.instance.ad_timing();
+                App.Run(0.1f);
+            }
+        }
+        finally
+        {
+            App.State.ads[2] = video;
+        }
+        ui_move tile = GameObject.Find("3").GetComponent<ui_move>();
+        Assert.Equal(("1.50", "http://media.app-host.example/logo1.png"), (tile.money, tile.logo));
+    }
+
+    [Fact]
     public void At_the_daily_limit_the_popup_shows_and_nothing_is_credited()
     {
         ApiServer.User user = App.SignIn();

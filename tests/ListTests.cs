@@ -81,6 +81,7 @@ public class ListTests
         Assert.Equal("2", list.total.text);
         Assert.Equal(new[] { "1", "2" }, Labels(list.page));
         Assert.Equal(("广告收益", "+12.00"), (list.transform.GetChild(0).GetComponent<zijingipt>().IDname.text, RowMoney(list.transform, 0)));
+        Assert.Equal(200 * 10, list.GetComponent<RectTransform>().sizeDelta.y);
         list.down();
         App.Run(0.2f);
         Assert.Equal(2, list.transform.childCount);

@@ -62,6 +62,13 @@ public class MoneyTests
         screen.text.text = "200";
         screen.GetMoney();
         Assert.NotNull(App.Opened("TIANJIAMIMA"));
+        Singleton<PersonMessage>.Instance.is_cash = Singleton<PersonMessage>.Instance.cash_min = null;
+        screen.text.text = "50";
+        screen.GetMoney();
+        Assert.Equal(2, App.Under("TIANJIAMIMA").Count());
+        Singleton<PersonMessage>.Instance.is_cash = "1";
+        screen.GetMoney();
+        Assert.Equal("输入金额必须为100的倍数", screen.message.text);
 
         user.cash_out_password = "888888";
         screen = WithdrawScreen();

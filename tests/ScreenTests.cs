@@ -265,15 +265,16 @@ public class ScreenTests
         LOGO_LOad listener = App.Make<Image>("listener").gameObject.AddComponent<LOGO_LOad>();
         ImAge picture = App.Make<Image>("picture").gameObject.AddComponent<ImAge>();
         Www web = App.Make<Www>();
+        web.width = web.height = 100;
         App.Run(0.1f);
         logo.load_Logo(url);
         picture.load_Logo(url);
         web.pic_load(url);
         Singleton<event_manager>.Instance.dispatch_event("loadlogo", url);
         App.Run(0.2f);
-        foreach (Image image in new[] { logo.GetComponent<Image>(), listener.GetComponent<Image>(), picture.GetComponent<Image>(), web.image })
+        foreach ((Image image, int width) in new[] { (logo.GetComponent<Image>(), 200), (listener.GetComponent<Image>(), 200), (picture.GetComponent<Image>(), 60), (web.image, 100) })
         {
-            Assert.Equal(200, image.sprite.texture.width);
+            Assert.Equal(width, image.sprite.texture.width);
             Assert.Equal(1f, image.sprite.texture.GetPixelBilinear(0.5f, 0.5f).a);
         }
     }

@@ -73,6 +73,7 @@ public class SignInTests
         Assert.Empty(App.loaded);
         App.Run(0.2f);
         Assert.Equal(new[] { "Main_Menu" }, App.loaded);
+        Assert.True(CheckVersion("1.0.1").UpDatePlane.activeSelf);
     }
 
     [Fact]
