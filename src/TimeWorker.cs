@@ -21,13 +21,15 @@ public class TimeWorker : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        hour = System.DateTime.Now.Hour;
-        minute = System.DateTime.Now.Minute;
-        second = System.DateTime.Now.Second;
+        // One reading of the clock, so the fields all come from the same moment.
+        System.DateTime now = System.DateTime.Now;
+        hour = now.Hour;
+        minute = now.Minute;
+        second = now.Second;
 
-        year = System.DateTime.Now.Year;
-        month = System.DateTime.Now.Month;
-        day = System.DateTime.Now.Day;
+        year = now.Year;
+        month = now.Month;
+        day = now.Day;
 
         // Each field is zero-padded, so hour 9, minute 5 and second 3 show as "09:05:03", and the
         // year always takes four digits.

@@ -35,7 +35,7 @@ public class weizihuadong : MonoBehaviour
             }
             transform.position += new Vector3(0, speed * Time.deltaTime, 0);
         }
-        if (transform.Find("Text1").GetComponent<Text>().text.Length >= 108 && transform.Find("Text1").GetComponent<Text>().text.Length < 180)
+        else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 108 && transform.Find("Text1").GetComponent<Text>().text.Length < 180)
         {
             textlimit += Time.deltaTime;
             if (textlimit > 5)
@@ -44,7 +44,7 @@ public class weizihuadong : MonoBehaviour
             }
             transform.position += new Vector3(0, speed * Time.deltaTime, 0);
         }
-        if (transform.Find("Text1").GetComponent<Text>().text.Length >= 180 && transform.Find("Text1").GetComponent<Text>().text.Length < 280)
+        else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 180 && transform.Find("Text1").GetComponent<Text>().text.Length < 280)
         {
             textlimit += Time.deltaTime;
             if (textlimit > 7)
@@ -53,7 +53,7 @@ public class weizihuadong : MonoBehaviour
             }
             transform.position += new Vector3(0, speed * Time.deltaTime, 0);
         }
-        if (transform.Find("Text1").GetComponent<Text>().text.Length >= 280 && transform.Find("Text1").GetComponent<Text>().text.Length < 360)
+        else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 280 && transform.Find("Text1").GetComponent<Text>().text.Length < 360)
         {
             textlimit += Time.deltaTime;
             if (textlimit > 9)
@@ -62,9 +62,8 @@ public class weizihuadong : MonoBehaviour
             }
             transform.position += new Vector3(0, speed * Time.deltaTime, 0);
         }
-        // Applies on top of the bands above. Lengths 96–107 and 360 or more reach only this block,
-        // which caps at 11 s.
-        if (transform.Find("Text1").GetComponent<Text>().text.Length >= 96)
+        // Lengths 96–107 and 360 or more reach only this block, which caps at 11 s.
+        else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 96)
         {
             textlimit += Time.deltaTime;
             if (textlimit > 11)
