@@ -97,7 +97,7 @@ public class HttpWork : MonoBehaviour
                 {
                     Singleton<PersonMessage>.Instance.out_message = obj.message;
                     GameObject object1 = resource_manager.load_prefab("game_out");
-                    GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                    GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                     single<sound_manage>.Instance.stopnetinit();
                     game_start.start = false;
                 }
@@ -106,7 +106,7 @@ public class HttpWork : MonoBehaviour
                     Singleton<PersonMessage>.Instance.is_login = false;
                     Singleton<PersonMessage>.Instance.out_message = obj.message;
                     GameObject object2 = resource_manager.load_prefab("net_out");
-                    GameObject message2 = GameObject.Instantiate(object2, GameObject.Find("Canvas").transform);
+                    GameObject.Instantiate(object2, GameObject.Find("Canvas").transform);
                     game_start.start = false;
                     Singleton<event_manager>.Instance.dispatch_event("loginmessage", "网络中断,请重新登陆");
                 }
@@ -146,7 +146,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -193,7 +193,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
 
@@ -234,7 +234,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
 
@@ -328,7 +328,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -608,7 +608,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -641,7 +641,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -681,7 +681,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -755,7 +755,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -788,7 +788,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -828,7 +828,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -864,7 +864,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -899,7 +899,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -932,7 +932,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1000,7 +1000,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1061,7 +1061,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1099,7 +1099,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1133,7 +1133,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1169,7 +1169,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1213,7 +1213,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1254,7 +1254,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1291,7 +1291,7 @@ public class HttpWork : MonoBehaviour
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
                 GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject message = GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }

@@ -40,7 +40,7 @@ public class game_start : MonoBehaviour {
         if (status.status == -1)
         {
             GameObject gobj = resource_manager.load_prefab("game_goggao");
-            GameObject inst = GameObject.Instantiate(gobj, GameObject.Find("Canvas").transform);
+            GameObject.Instantiate(gobj, GameObject.Find("Canvas").transform);
 
             start = false;
         }
@@ -75,7 +75,6 @@ public class game_start : MonoBehaviour {
         {
             return;
         }
-        ad_money money = new ad_money();
         recommendMoney.text = (string)udata;
       
     }

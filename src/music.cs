@@ -61,7 +61,6 @@ public class music : MonoBehaviour
         }
         else {
             is_touch = true;
-            AudioClip clip = resource_manager.load_sound("bgm_boss");
             single<sound_manage>.Instance.play_music();
             music_stop.SetActive(false);
             music_start.SetActive(true);

@@ -30,93 +30,93 @@ public class objResourecs : MonoBehaviour {
     public void zhifuao_goggao() {
         GameObject gget = resource_manager.load_prefab("zhifuao_goggao");
         // Each call creates another instance, so two taps stack two copies of the popup.
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void gotogerenshezhi() {
         GameObject gget = resource_manager.load_prefab("gotogerenshezhi");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void Addpassword() {
         GameObject gget = resource_manager.load_prefab("TIANJIAMIMA");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void shezhitixianmima() {
 
     }
     public void gerenshezhi() {
         GameObject gget = resource_manager.load_prefab("gerenzhongxin");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void tixianmima() {
         GameObject gget = resource_manager.load_prefab("xitianmima");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void makePersonData() {
         GameObject gget = resource_manager.load_prefab("tishishezhi");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
 
     }
     public void getMoneySuccess() {
         GameObject gget = resource_manager.load_prefab("tixiansuccess");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void messageReturn() {
         GameObject gget = resource_manager.load_prefab("fankuiSuccess");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void moneyPasswordChange() {
         GameObject gget = resource_manager.load_prefab("xiugaitixianmima");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void loginPasswordChange() {
         GameObject gget = resource_manager.load_prefab("xiugaidengrumima");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void completeZhiFuBao() {
         GameObject gget = resource_manager.load_prefab("tianjiazhifubaochenggong");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void addZhiFuBaoId() {
         // The space, the number and the letter case are part of the asset name passed to
         // Resources.Load.
         GameObject gget = resource_manager.load_prefab("TianjiazHIFUbAO 1");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void addZhiFuBao() {
         GameObject gget = resource_manager.load_prefab("yijingtianjiazhifubao");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void bank_list() {
         GameObject gget = resource_manager.load_prefab("yijingtianjiayinhangka");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void addbankCard() {
         GameObject gget = resource_manager.load_prefab("tianjiayinhangka");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void add_coin() {
         GameObject gget = resource_manager.load_prefab("add_coin");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void successJoinBank() {
         // The trailing " 1" is part of the asset name.
         GameObject gget = resource_manager.load_prefab("tianjiachenggong 1");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void moneyPassword() {
         GameObject gget = resource_manager.load_prefab("tianjiatixianmima");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void successZhiFuBao() {
 
     }
     public void successGetMoney() {
         GameObject gget = resource_manager.load_prefab("tixianchenggong");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void inPassWord() {
         GameObject gget = resource_manager.load_prefab("tixianshurumima");
-        GameObject message = Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(gget, GameObject.Find("Canvas").transform);
     }
     public void changeLoginPassWord() {
 

@@ -8,7 +8,6 @@ public class player : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        UnityEngine.Video.VideoPlayer num = GetComponent<UnityEngine.Video.VideoPlayer>();
       
     }
 	
@@ -62,7 +61,7 @@ public class player : MonoBehaviour {
             game_start.times++;
             //添加金币数
             GameObject obj = resource_manager.load_prefab("add_coin");
-            GameObject insta = GameObject.Instantiate(obj, GameObject.Find("Canvas").transform);
+            GameObject.Instantiate(obj, GameObject.Find("Canvas").transform);
             
             GL.Clear(true, true, Color.black);
 

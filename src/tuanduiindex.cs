@@ -36,7 +36,6 @@ public class tuanduiindex : MonoBehaviour
     }
     public void guanggao(string name, object udata)
     {
-        ad_money self = new ad_money();
     }
     public void changetext(string name, object udata)
     {

@@ -135,7 +135,7 @@ public class userdata : MonoBehaviour {
             GameObject show = resource_manager.load_prefab("gengxin_yes");
             // This needs an active object named "Canvas" in the scene. GameObject.Find returns
             // null otherwise.
-            var obj = GameObject.Instantiate(show, GameObject.Find("Canvas").transform);
+            GameObject.Instantiate(show, GameObject.Find("Canvas").transform);
         }
     }
 

@@ -52,13 +52,13 @@ public class version : MonoBehaviour {
         {
             //提示已经是最新版本
             GameObject show = resource_manager.load_prefab("gengxin_no");
-            var obj = GameObject.Instantiate(show, GameObject.Find("Canvas").transform);
+            GameObject.Instantiate(show, GameObject.Find("Canvas").transform);
         }
         else
         {
             //提示目前不是最新版本
             GameObject show = resource_manager.load_prefab("gengxin_yes");
-            var obj = GameObject.Instantiate(show, GameObject.Find("Canvas").transform);
+            GameObject.Instantiate(show, GameObject.Find("Canvas").transform);
         }
     }
 

@@ -37,9 +37,7 @@ public class Www : MonoBehaviour {
     // Start is called before the first frame update
     void Start () {
         message = new game_ui();
-        IEnumerator i=www();
-        
-        i = Load("http://media.example/video/2.png");
+        IEnumerator i = Load("http://media.example/video/2.png");
         Debug.Log(Application.dataPath);
         StartCoroutine(i);    // 开启携程
     }

@@ -14,7 +14,7 @@ public class xitongipt : MonoBehaviour
     {
         Singleton<PersonMessage>.Instance.title = Text;
         GameObject content = resource_manager.load_prefab("xitoggoggao");
-        var contents = GameObject.Instantiate(content, GameObject.Find("Canvas").transform);
+        GameObject.Instantiate(content, GameObject.Find("Canvas").transform);
     }
     
     void Update()
