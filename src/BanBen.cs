@@ -49,7 +49,7 @@ public class BanBen : MonoBehaviour
         string NewData = string.Empty;
         for (int i = 1; i < Data.Length; i++)
         {
-            NewData += (Data[i]);
+            NewData += Data[i];
         }
         // Versions are compared number by number, so "1.10" is newer than "1.9" and "1.0.1" parses.
         System.Version www_BanBenHao;

@@ -74,7 +74,7 @@ public class LOGO_LOad : MonoBehaviour
         {
             for (int j = 0; j < texture.width; j++)
             {
-                Color newColor = source.GetPixelBilinear((float)j / (float)texture.width, (float)i / (float)texture.height);
+                Color newColor = source.GetPixelBilinear((float)j / texture.width, (float)i / texture.height);
                 texture.SetPixel(j, i, newColor);
             }
         }

@@ -23,7 +23,7 @@ public class TIANJIAMIMA : MonoBehaviour
     /// </summary>
     public void tixianyanzhenma(string name, object udata)
     {
-        message.text = ((string)udata);
+        message.text = (string)udata;
         for (int i = 0; i < message.text.Length; i++)
         {
             if (message.text.Contains("功") || message.text.Contains("c"))

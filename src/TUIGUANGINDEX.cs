@@ -29,12 +29,12 @@ public class TUIGUANGINDEX : MonoBehaviour
     {
         Debug.Log("changetext");
         string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = ((int.Parse(inttrans) + 6).ToString());
+        transform.GetComponent<Text>().text = (int.Parse(inttrans) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
         string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = ((int.Parse(inttrans) - 6).ToString());
+        transform.GetComponent<Text>().text = (int.Parse(inttrans) - 6).ToString();
     }
     /// <summary>
     /// The rows are cleared and the request sent before the bound check. A number above maxnumber

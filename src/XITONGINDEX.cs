@@ -31,12 +31,12 @@ public class XITONGINDEX : MonoBehaviour
     {
         Debug.Log("changetext");
         string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = ((int.Parse(inttrans) + 6).ToString());
+        transform.GetComponent<Text>().text = (int.Parse(inttrans) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
         string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = ((int.Parse(inttrans) - 6).ToString());
+        transform.GetComponent<Text>().text = (int.Parse(inttrans) - 6).ToString();
     }
     /// <summary>
     /// Clears the rows, records the page, stops at maxnumber or above, highlights the label, then

@@ -28,7 +28,7 @@ public class ZhiFuBaoIDchange : MonoBehaviour {
             return;
 
         message.text = (string)udata;
-        string str = ((string)udata);
+        string str = (string)udata;
         int i;
         for (i = 0; i < str.Length; i++) {
             // A reply containing "功" or "c" counts as success; the loop returns on its first pass,
@@ -49,7 +49,7 @@ public class ZhiFuBaoIDchange : MonoBehaviour {
     }
 
     public void zhifubaoidyanzhenxingxi(string name,object udata){
-        string str = ((string)udata);
+        string str = (string)udata;
         YanZhenMessage.text = (string)udata;
         int i;
         for (i = 0; i < str.Length; i++) {

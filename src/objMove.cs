@@ -27,7 +27,7 @@ public class objMove : MonoBehaviour {
         {
             right_move = Screen.width;
         }
-        (right.transform.GetComponent<RectTransform>()).position = new Vector2(right_move, right.transform.position.y);
+        right.transform.GetComponent<RectTransform>().position = new Vector2(right_move, right.transform.position.y);
         switch (message.type)
         {
             case "0":
@@ -35,7 +35,7 @@ public class objMove : MonoBehaviour {
                 GameObject insta = GameObject.Instantiate(obj, transform);
                insta.name = number.ToString();
                 insta.transform.Find("Image").GetComponent<LOGO_LOad>().load_Logo(message.logo);
-                (insta.transform.GetComponent<RectTransform>()).position = new Vector2(number * crossnumber, insta.transform.position.y);
+                insta.transform.GetComponent<RectTransform>().position = new Vector2(number * crossnumber, insta.transform.position.y);
                 ui_move move = insta.GetComponent<ui_move>();
                 move.content = message.content;
                 move.time = message.time;
@@ -55,7 +55,7 @@ public class objMove : MonoBehaviour {
                 GameObject instatwo = GameObject.Instantiate(objtwo, transform);
                 instatwo.name = number.ToString();
                 instatwo.transform.Find("Image").GetComponent<LOGO_LOad>().load_Logo(message.logo);
-                (instatwo.transform.GetComponent<RectTransform>()).position = new Vector2(number * crossnumber, instatwo.transform.position.y);
+                instatwo.transform.GetComponent<RectTransform>().position = new Vector2(number * crossnumber, instatwo.transform.position.y);
                 ui_move movetwo = instatwo.GetComponent<ui_move>();
               
                 movetwo.content = message.content;
@@ -75,7 +75,7 @@ public class objMove : MonoBehaviour {
                 GameObject instathree = GameObject.Instantiate(objthree, transform);
                 instathree.name = number.ToString();
                 instathree.transform.Find("Image").GetComponent<LOGO_LOad>().load_Logo(message.logo);
-                (instathree.transform.GetComponent<RectTransform>()).position = new Vector2(number * crossnumber, instathree.transform.position.y); ;
+                instathree.transform.GetComponent<RectTransform>().position = new Vector2(number * crossnumber, instathree.transform.position.y);
                 ui_move movethree = instathree.GetComponent<ui_move>();
             
                 movethree.content = message.content;

@@ -9,7 +9,7 @@ public class right_obj : MonoBehaviour {
 
     public void right_position(string name , object udata)
     {
-        (transform.GetComponent<RectTransform>()).position = new Vector2((int)udata * 120, transform.position.y);
+        transform.GetComponent<RectTransform>().position = new Vector2((int)udata * 120, transform.position.y);
     }
     private void OnDestroy()
     {

@@ -24,7 +24,7 @@ public class userDataChangeMoneyWord : MonoBehaviour {
     }
     public void tixianyanzhenma (string name, object udata)
     {
-        string str = ((string)udata);
+        string str = (string)udata;
         int i;
         // Only a reply containing "收" starts the countdown.
         for (i = 0; i < str.Length; i++) {

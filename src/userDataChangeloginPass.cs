@@ -23,7 +23,7 @@ public class userDataChangeloginPass : MonoBehaviour {
     }
     public void loginyanzhenma (string name, object udata)
     {
-        string str = ((string)udata);
+        string str = (string)udata;
         int i;
         for (i = 0; i < str.Length; i++) {
             if (str.Contains ("收")) {

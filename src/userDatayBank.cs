@@ -33,7 +33,7 @@ public class userDatayBank : MonoBehaviour {
         if (YanZhenMessage == null)
             return;
 
-        string str = ((string)udata);
+        string str = (string)udata;
         YanZhenMessage.text = (string)udata;
         int i;
         for (i = 0; i < str.Length; i++) {

@@ -78,7 +78,7 @@ public class Www : MonoBehaviour {
         Texture2D tex = new Texture2D (Width, Height, source.format, false);
         for (int i = 0; i < tex.height; i++) {
             for (int j = 0; j < tex.width; j++) {
-                Color color = source.GetPixelBilinear ((float) j / (float) tex.width, (float) i / (float) tex.height);
+                Color color = source.GetPixelBilinear ((float) j / tex.width, (float) i / tex.height);
                 tex.SetPixel (j, i, color);
             }
         }

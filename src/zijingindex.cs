@@ -48,12 +48,12 @@ public class zijingindex : MonoBehaviour
     {
         Debug.Log("changetext");
         string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = ((int.Parse(inttrans) + 6).ToString());
+        transform.GetComponent<Text>().text = (int.Parse(inttrans) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
         string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = ((int.Parse(inttrans) - 6).ToString());
+        transform.GetComponent<Text>().text = (int.Parse(inttrans) - 6).ToString();
     }
     public void indexOnclick()
     {
