@@ -17,28 +17,28 @@ public class HttpWork : MonoBehaviour
 
 
     #region 地址
-    private string phone_url = "http://api.service.example/api/send-sms";       //获取短信验证码地址
-    private string register_url = "http://api.service.example/api/register";   //用户注册地址
-    private string login_url = "http://api.service.example/api/login";        //用户登录地址
-    private string usermessage_url = "http://api.service.example/api/user-info"; //用户基本信息
-    private string massageReturn_url = "http://api.service.example/api/feedback-add";  //意见反馈
-    private string message_url = "http://api.service.example/api/feedback";            //意见反馈列表
-    private string version_url = "http://api.service.example/api/version";              //版本更新
-    private string recommend_url = "http://api.service.example/api/fund-details";   //推荐记录
-    private string advertisement_url = "http://api.service.example/api/ad";           //广告
-    private string password_change_url = "http://api.service.example/api/modify/password";  //用户密码修改
-    private string money_password_change_url = "http://api.service.example/api/modify/cash-out-password"; //取款密码修改
-    private string account_url = "http://api.service.example/api/account";        //交易账户信息
-    private string article_url = "http://api.service.example/api/article";        //关于文章
-    private string notice_url = "http://api.service.example/api/notice";        //系统消息
-    private string getmoney_url = "http://api.service.example/api/cash";        //用户提现
-    private string forget_url = "http://api.service.example/api/forget-password";      //用户忘记密码
-    private string fund_url = "http://api.service.example/api/fund-details";          //资金明细
-    private string team_list_url = "http://api.service.example/api/team";       //团队成员
-    private string team_money_url = "http://api.service.example/api/team/details"; //团队收益
-    private string loginout = "http://api.service.example/api/logout";   //退出身份
-    private string add_mima_url = "http://api.service.example/api/save-cash-out-password"; //添加取现密码
-    private string onlie_url = "http://api.service.example/api/is_online?is_online=1";  //验证是否是登录型号
+    private string phone_url = url + "/api/send-sms";       //获取短信验证码地址
+    private string register_url = url + "/api/register";   //用户注册地址
+    private string login_url = url + "/api/login";        //用户登录地址
+    private string usermessage_url = url + "/api/user-info"; //用户基本信息
+    private string massageReturn_url = url + "/api/feedback-add";  //意见反馈
+    private string message_url = url + "/api/feedback";            //意见反馈列表
+    private string version_url = url + "/api/version";              //版本更新
+    private string recommend_url = url + "/api/fund-details";   //推荐记录
+    private string advertisement_url = url + "/api/ad";           //广告
+    private string password_change_url = url + "/api/modify/password";  //用户密码修改
+    private string money_password_change_url = url + "/api/modify/cash-out-password"; //取款密码修改
+    private string account_url = url + "/api/account";        //交易账户信息
+    private string article_url = url + "/api/article";        //关于文章
+    private string notice_url = url + "/api/notice";        //系统消息
+    private string getmoney_url = url + "/api/cash";        //用户提现
+    private string forget_url = url + "/api/forget-password";      //用户忘记密码
+    private string fund_url = url + "/api/fund-details";          //资金明细
+    private string team_list_url = url + "/api/team";       //团队成员
+    private string team_money_url = url + "/api/team/details"; //团队收益
+    private string loginout = url + "/api/logout";   //退出身份
+    private string add_mima_url = url + "/api/save-cash-out-password"; //添加取现密码
+    private string onlie_url = url + "/api/is_online?is_online=1";  //验证是否是登录型号
     #endregion
 
     //单例模式
