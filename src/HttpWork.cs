@@ -96,8 +96,8 @@ public class HttpWork : MonoBehaviour
                 if (obj.status == 401)
                 {
                     Singleton<PersonMessage>.Instance.out_message = obj.message;
-                    GameObject object1 = resource_manager.load_prefab("game_out");
-                    GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                    GameObject prefab = resource_manager.load_prefab("game_out");
+                    GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                     single<sound_manage>.Instance.stopnetinit();
                     game_start.start = false;
                 }
@@ -105,8 +105,8 @@ public class HttpWork : MonoBehaviour
                 {
                     Singleton<PersonMessage>.Instance.is_login = false;
                     Singleton<PersonMessage>.Instance.out_message = obj.message;
-                    GameObject object2 = resource_manager.load_prefab("net_out");
-                    GameObject.Instantiate(object2, GameObject.Find("Canvas").transform);
+                    GameObject prefab = resource_manager.load_prefab("net_out");
+                    GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                     game_start.start = false;
                     Singleton<event_manager>.Instance.dispatch_event("loginmessage", "网络中断,请重新登陆");
                 }
@@ -145,8 +145,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -192,8 +192,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
 
@@ -233,8 +233,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
 
@@ -327,8 +327,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -607,8 +607,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -640,8 +640,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -680,8 +680,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -754,8 +754,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -787,8 +787,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -827,8 +827,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -863,8 +863,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -898,8 +898,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -931,8 +931,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -999,8 +999,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1060,8 +1060,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1098,8 +1098,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1132,8 +1132,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1168,8 +1168,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1212,8 +1212,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1253,8 +1253,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }
@@ -1290,8 +1290,8 @@ public class HttpWork : MonoBehaviour
             if (obj.status == 401)
             {
                 Singleton<PersonMessage>.Instance.out_message = obj.message;
-                GameObject object1 = resource_manager.load_prefab("game_out");
-                GameObject.Instantiate(object1, GameObject.Find("Canvas").transform);
+                GameObject prefab = resource_manager.load_prefab("game_out");
+                GameObject.Instantiate(prefab, GameObject.Find("Canvas").transform);
                 single<sound_manage>.Instance.stopnetinit();
                 game_start.start = false;
             }

@@ -25,104 +25,104 @@ public partial class message : MonoBehaviour
     public void gaojizijimingxi()
     {
         // An unassigned prefab field makes Instantiate throw.
-        GameObject gousu = Instantiate(gaozjizijimingxi);
+        GameObject screen = Instantiate(gaozjizijimingxi);
         // The clone copies the prefab's active state, so a prefab saved inactive would stay hidden
         // without this.
-        gousu.SetActive(true);
+        screen.SetActive(true);
         // false keeps the prefab's local position, rotation and scale under this panel, so the
         // sub-screen lays out relative to it. Each call adds another copy, and nothing here
         // destroys one.
-        gousu.transform.SetParent(transform, false);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到团队收益界面
     /// </summary>
     public void tuandui()
     {
-        GameObject gousu = Instantiate(tuanduishouyi);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(tuanduishouyi);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到推广码界面
     /// </summary>
     public void tuiguang()
     {
-        GameObject gousu = Instantiate(tuiguangma);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(tuiguangma);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到推广收益界面
     /// </summary>
     public void guikuangmingxi()
     {
-        GameObject gousu = Instantiate(tuigangshouyi);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(tuigangshouyi);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到游戏内提现界面
     /// </summary>
     public void tixian()
     {
-        GameObject gousu = Instantiate(tixianobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(tixianobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到游戏资金变动
     /// </summary>
     public void zijibiandong()
     {
-        GameObject gousu = Instantiate(zijinbiandongobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(zijinbiandongobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到游戏系统公告
     /// </summary>
     public void titonggonggao()
     {
-        GameObject gousu = Instantiate(xitonggonggaoobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(xitonggonggaoobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到游戏版本反馈
     /// </summary>
     public void banbenfankui()
     {
-        GameObject gousu = Instantiate(banbenfankuiobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(banbenfankuiobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到游戏玩法探秘
     /// </summary>
     public void yitianneirong()
     {
-        GameObject gousu = Instantiate(yutianneirongobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(yutianneirongobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到退出登录
     /// </summary>
     public void tuichudenglu()
     {
-        GameObject gousu = Instantiate(tuichudengluobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(tuichudengluobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
     /// <summary>
     /// 跳转到版本信息
     /// </summary>
     public void banbenxinxi()
     {
-        GameObject gousu = Instantiate(banbenxinxiobj);
-        gousu.SetActive(true);
-        gousu.transform.SetParent(transform, false);
+        GameObject screen = Instantiate(banbenxinxiobj);
+        screen.SetActive(true);
+        screen.transform.SetParent(transform, false);
     }
 	/// <summary>
 	/// Static, so the value survives the scene load below; nothing in this class sets it back to

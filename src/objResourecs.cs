@@ -28,95 +28,95 @@ public class objResourecs : MonoBehaviour {
     /// throw, and so does having no active object named Canvas.
     /// </summary>
     public void zhifuao_goggao() {
-        GameObject gget = resource_manager.load_prefab("zhifuao_goggao");
+        GameObject prefab = resource_manager.load_prefab("zhifuao_goggao");
         // Each call creates another instance, so two taps stack two copies of the popup.
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void gotogerenshezhi() {
-        GameObject gget = resource_manager.load_prefab("gotogerenshezhi");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("gotogerenshezhi");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void Addpassword() {
-        GameObject gget = resource_manager.load_prefab("TIANJIAMIMA");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("TIANJIAMIMA");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void shezhitixianmima() {
 
     }
     public void gerenshezhi() {
-        GameObject gget = resource_manager.load_prefab("gerenzhongxin");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("gerenzhongxin");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void tixianmima() {
-        GameObject gget = resource_manager.load_prefab("xitianmima");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("xitianmima");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void makePersonData() {
-        GameObject gget = resource_manager.load_prefab("tishishezhi");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tishishezhi");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
 
     }
     public void getMoneySuccess() {
-        GameObject gget = resource_manager.load_prefab("tixiansuccess");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tixiansuccess");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void messageReturn() {
-        GameObject gget = resource_manager.load_prefab("fankuiSuccess");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("fankuiSuccess");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void moneyPasswordChange() {
-        GameObject gget = resource_manager.load_prefab("xiugaitixianmima");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("xiugaitixianmima");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void loginPasswordChange() {
-        GameObject gget = resource_manager.load_prefab("xiugaidengrumima");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("xiugaidengrumima");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void completeZhiFuBao() {
-        GameObject gget = resource_manager.load_prefab("tianjiazhifubaochenggong");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tianjiazhifubaochenggong");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void addZhiFuBaoId() {
         // The space, the number and the letter case are part of the asset name passed to
         // Resources.Load.
-        GameObject gget = resource_manager.load_prefab("TianjiazHIFUbAO 1");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("TianjiazHIFUbAO 1");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void addZhiFuBao() {
-        GameObject gget = resource_manager.load_prefab("yijingtianjiazhifubao");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("yijingtianjiazhifubao");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void bank_list() {
-        GameObject gget = resource_manager.load_prefab("yijingtianjiayinhangka");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("yijingtianjiayinhangka");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void addbankCard() {
-        GameObject gget = resource_manager.load_prefab("tianjiayinhangka");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tianjiayinhangka");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void add_coin() {
-        GameObject gget = resource_manager.load_prefab("add_coin");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("add_coin");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void successJoinBank() {
         // The trailing " 1" is part of the asset name.
-        GameObject gget = resource_manager.load_prefab("tianjiachenggong 1");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tianjiachenggong 1");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void moneyPassword() {
-        GameObject gget = resource_manager.load_prefab("tianjiatixianmima");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tianjiatixianmima");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void successZhiFuBao() {
 
     }
     public void successGetMoney() {
-        GameObject gget = resource_manager.load_prefab("tixianchenggong");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tixianchenggong");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void inPassWord() {
-        GameObject gget = resource_manager.load_prefab("tixianshurumima");
-        Instantiate(gget, GameObject.Find("Canvas").transform);
+        GameObject prefab = resource_manager.load_prefab("tixianshurumima");
+        Instantiate(prefab, GameObject.Find("Canvas").transform);
     }
     public void changeLoginPassWord() {
 
