@@ -45,31 +45,31 @@ public class TUIGUANGCONTENT : MonoBehaviour
         nowIndex += 1;
         // After one shift the new index no longer exceeds Text6, so the labels move only once per
         // call.
-        foreach (var tr in page)
+        foreach (Transform tr in page)
         {
             // The page labels must be named Text1 to Text6 and hold integer text. For example, at
             // page 6 with labels 1–6, going to page 7 turns them into 7–12 with Text1 red.
             if (nowIndex > int.Parse(page.Find("Text6").GetComponent<Text>().text))
             {
-                foreach (var tx in page)
+                foreach (Transform label in page)
                 {
-                    int content = int.Parse(((Transform)tx).GetComponent<Text>().text);
-                    content += 6;
-                    ((Transform)tx).GetComponent<Text>().text = content.ToString();
-                    if (((Transform)tx).name.Contains("Text1"))
+                    int pagenumber = int.Parse(label.GetComponent<Text>().text);
+                    pagenumber += 6;
+                    label.GetComponent<Text>().text = pagenumber.ToString();
+                    if (label.name.Contains("Text1"))
                     {
-                        ((Transform)tx).GetComponent<Text>().color = Color.red;
+                        label.GetComponent<Text>().color = Color.red;
                     }
                     else
                     {
-                        ((Transform)tx).GetComponent<Text>().color = Color.black;
+                        label.GetComponent<Text>().color = Color.black;
                     }
                 }
             }
 
-            if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
+            if (tr.GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
-                ((Transform)tr).GetComponent<TUIGUANGINDEX>().indexOnclick();
+                tr.GetComponent<TUIGUANGINDEX>().indexOnclick();
             }
         }
     }
@@ -83,28 +83,28 @@ public class TUIGUANGCONTENT : MonoBehaviour
             return;
         nowIndex -= 1;
         Debug.Log(nowIndex);
-        foreach (var tr in page)
+        foreach (Transform tr in page)
         {
             if (nowIndex < int.Parse(page.Find("Text1").GetComponent<Text>().text))
             {
-                foreach (var tx in page)
+                foreach (Transform label in page)
                 {
-                    int content = int.Parse(((Transform)tx).GetComponent<Text>().text);
-                    content -= 6;
-                    ((Transform)tx).GetComponent<Text>().text = content.ToString();
-                    if (((Transform)tx).name.Contains("Text6"))
+                    int pagenumber = int.Parse(label.GetComponent<Text>().text);
+                    pagenumber -= 6;
+                    label.GetComponent<Text>().text = pagenumber.ToString();
+                    if (label.name.Contains("Text6"))
                     {
-                        ((Transform)tx).GetComponent<Text>().color = Color.red;
+                        label.GetComponent<Text>().color = Color.red;
                     }
                     else
                     {
-                        ((Transform)tx).GetComponent<Text>().color = Color.black;
+                        label.GetComponent<Text>().color = Color.black;
                     }
                 }
             }
-            if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
+            if (tr.GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
-                ((Transform)tr).GetComponent<TUIGUANGINDEX>().indexOnclick();
+                tr.GetComponent<TUIGUANGINDEX>().indexOnclick();
             }
         }
 
@@ -207,15 +207,15 @@ public class TUIGUANGCONTENT : MonoBehaviour
     /// </summary>
     void Update()
     {
-        foreach (var tr in page)
+        foreach (Transform tr in page)
         {
-            if (int.Parse(((Transform)tr).GetComponent<Text>().text) > maxint)
+            if (int.Parse(tr.GetComponent<Text>().text) > maxint)
             {
-                ((Transform)tr).gameObject.SetActive(false);
+                tr.gameObject.SetActive(false);
             }
             else
             {
-                ((Transform)tr).gameObject.SetActive(true);
+                tr.gameObject.SetActive(true);
             }
         }
     }

@@ -28,13 +28,13 @@ public class TUIGUANGINDEX : MonoBehaviour
     public void changetext(string name, object udata)
     {
         Debug.Log("changetext");
-        string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(inttrans) + 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
-        string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(inttrans) - 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) - 6).ToString();
     }
     /// <summary>
     /// The rows are cleared and the request sent before the bound check. A number above maxnumber
@@ -43,16 +43,16 @@ public class TUIGUANGINDEX : MonoBehaviour
     public void indexOnclick()
     {
         TUIGUANGCONTENT.instance.DeleteOldImage();
-        string inttrans = transform.GetComponent<Text>().text;
-        HttpWork.instance.recommend(inttrans);
-        TUIGUANGCONTENT.nowIndex = int.Parse(inttrans);
+        string page = transform.GetComponent<Text>().text;
+        HttpWork.instance.recommend(page);
+        TUIGUANGCONTENT.nowIndex = int.Parse(page);
         if (TUIGUANGCONTENT.nowIndex > TUIGUANGCONTENT.maxnumber)
         {
             return;
         }
         foreach (Transform tr in transform.parent)
         {
-            if (tr.GetComponent<Text>().text .Contains( inttrans))
+            if (tr.GetComponent<Text>().text .Contains( page))
             {
                 tr.GetComponent<Text>().color = Color.red;
             }

@@ -37,12 +37,12 @@ public class XITONGCONENT : MonoBehaviour
     {
         nowIndex += 1;
         Debug.Log(nowIndex);
-        foreach (var tr in page)
+        foreach (Transform tr in page)
         {
-            if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
+            if (tr.GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
                 Debug.Log(222);
-                ((Transform)tr).GetComponent<XITONGINDEX>().indexOnclick();
+                tr.GetComponent<XITONGINDEX>().indexOnclick();
             }
 
         }
@@ -56,12 +56,12 @@ public class XITONGCONENT : MonoBehaviour
         if (nowIndex <= 1) return;
         nowIndex -= 1;
         Debug.Log(guanggaocontent.nowIndex);
-        foreach (var tr in page)
+        foreach (Transform tr in page)
         {
-            if (((Transform)tr).GetComponent<Text>().text.Contains(nowIndex.ToString()))
+            if (tr.GetComponent<Text>().text.Contains(nowIndex.ToString()))
             {
                 Debug.Log(1111);
-                ((Transform)tr).GetComponent<XITONGINDEX>().indexOnclick();
+                tr.GetComponent<XITONGINDEX>().indexOnclick();
             }
 
         }

@@ -30,13 +30,13 @@ public class XITONGINDEX : MonoBehaviour
     public void changetext(string name, object udata)
     {
         Debug.Log("changetext");
-        string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(inttrans) + 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
-        string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(inttrans) - 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) - 6).ToString();
     }
     /// <summary>
     /// Clears the rows, records the page, stops at maxnumber or above, highlights the label, then
@@ -45,15 +45,15 @@ public class XITONGINDEX : MonoBehaviour
     public void indexOnclick()
     {
         XITONGCONENT.instance.DeleteOldImage();
-        string inttrans = transform.GetComponent<Text>().text;
-        XITONGCONENT.nowIndex = int.Parse(inttrans);
+        string page = transform.GetComponent<Text>().text;
+        XITONGCONENT.nowIndex = int.Parse(page);
         if (XITONGCONENT.nowIndex >= XITONGCONENT.maxnumber)
         {
             return;
         }
         foreach (Transform tr in transform.parent)
         {
-            if (tr.GetComponent<Text>().text.Contains(inttrans))
+            if (tr.GetComponent<Text>().text.Contains(page))
             {
                 Debug.Log(tr.name);
                 tr.GetComponent<Text>().color = Color.red;
@@ -63,22 +63,22 @@ public class XITONGINDEX : MonoBehaviour
                 tr.GetComponent<Text>().color = Color.black;
             }
         }
-        Debug.Log(inttrans);
+        Debug.Log(page);
         // Pages 1 and below request and return here, so they never move the window.
-        if (int.Parse(inttrans) <= 1)
+        if (int.Parse(page) <= 1)
         {
-            HttpWork.instance.notice(inttrans);
+            HttpWork.instance.notice(page);
             return;
         }
-        HttpWork.instance.notice(inttrans);
-        if (int.Parse(inttrans) > XITONGCONENT.maxnumber)
+        HttpWork.instance.notice(page);
+        if (int.Parse(page) > XITONGCONENT.maxnumber)
         {
             return;
         }
         // changeIndex starts at 6 and minnumber at 1. For example, clicking 6 makes them 12 and 7,
         // and "changemax" turns labels 1–6 into 7–12 with Text1 red. Listeners of these events on
         // other live screens shift as well.
-        if (int.Parse(inttrans) >= XITONGCONENT.changeIndex)
+        if (int.Parse(page) >= XITONGCONENT.changeIndex)
         {
             XITONGCONENT.changeIndex += 6;
             XITONGCONENT.minnumber += 6;
@@ -96,7 +96,7 @@ public class XITONGINDEX : MonoBehaviour
             }
         }
         else
-        if (int.Parse(inttrans) <= XITONGCONENT.minnumber)
+        if (int.Parse(page) <= XITONGCONENT.minnumber)
         {
             // For example, with window 7–12 and minnumber 7, clicking 7 restores 6 and 1, and
             // "changmin" turns labels back into 1–6 with Text6 red.

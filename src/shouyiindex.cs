@@ -43,22 +43,22 @@ public class shouyiindex : MonoBehaviour
     {
         Debug.Log("changetext");
         // The label text must stay a plain integer, because int.Parse throws on anything else.
-        string items = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(items) + 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
-        string items = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(items) - 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) - 6).ToString();
     }
     public void indexOnclick()
     {
         // Old rows are cleared first so the rows of the requested page are not added beside the
         // previous ones.
         tuigongshouyi.instance.DeleteOldImage();
-        string items = transform.GetComponent<Text>().text;
-        HttpWork.instance.team_money(items);
-        tuigongshouyi.nowIndex = int.Parse(items);
+        string page = transform.GetComponent<Text>().text;
+        HttpWork.instance.team_money(page);
+        tuigongshouyi.nowIndex = int.Parse(page);
         // Past the last known page the request still goes out, but the highlight is left as it
         // was.
         if (tuigongshouyi.nowIndex > tuigongshouyi.maxnumber)
@@ -69,7 +69,7 @@ public class shouyiindex : MonoBehaviour
 
         foreach (Transform item in transform.parent)
         {
-            if (item.GetComponent<Text>().text.Contains(items))
+            if (item.GetComponent<Text>().text.Contains(page))
             {
                 Debug.Log(item.name);
                 item.GetComponent<Text>().color = Color.red;

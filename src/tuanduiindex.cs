@@ -40,22 +40,22 @@ public class tuanduiindex : MonoBehaviour
     public void changetext(string name, object udata)
     {
         Debug.Log("changetext");
-        string items = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(items) + 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
-        string items = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(items) - 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) - 6).ToString();
     }
     public void indexOnclick()
     {
         // Rows are cleared before the request so the rows of the new page replace the old ones.
         tuaduicontent.instance.DeleteOldImage();
         // The label text must parse as an integer, both for the request and for nowIndex.
-        string items = transform.GetComponent<Text>().text;
-        HttpWork.instance.teamList(items);
-        tuaduicontent.nowIndex = int.Parse(items);
+        string page = transform.GetComponent<Text>().text;
+        HttpWork.instance.teamList(page);
+        tuaduicontent.nowIndex = int.Parse(page);
         if (tuaduicontent.nowIndex > tuaduicontent.maxnumber)
         {
             return;
@@ -64,7 +64,7 @@ public class tuanduiindex : MonoBehaviour
 
         foreach (Transform item in transform.parent)
         {
-            if (item.GetComponent<Text>().text.Contains(items))
+            if (item.GetComponent<Text>().text.Contains(page))
             {
                 Debug.Log(item.name);
                 item.GetComponent<Text>().color = Color.red;

@@ -45,18 +45,18 @@ public class tuigongshouyi : MonoBehaviour
             // become 7..12, and highlights Text1.
             if (nowIndex > int.Parse(page.Find("Text6").GetComponent<Text>().text))
             {
-                foreach (Transform item1 in page)
+                foreach (Transform label in page)
                 {
-                    int items = int.Parse(item1.GetComponent<Text>().text);
-                    items += 6;
-                    item1.GetComponent<Text>().text = items.ToString();
-                    if (item1.name.Contains("Text1"))
+                    int pagenumber = int.Parse(label.GetComponent<Text>().text);
+                    pagenumber += 6;
+                    label.GetComponent<Text>().text = pagenumber.ToString();
+                    if (label.name.Contains("Text1"))
                     {
-                        item1.GetComponent<Text>().color = Color.red;
+                        label.GetComponent<Text>().color = Color.red;
                     }
                     else
                     {
-                        item1.GetComponent<Text>().color = Color.black;
+                        label.GetComponent<Text>().color = Color.black;
                     }
                 }
             }
@@ -81,18 +81,18 @@ public class tuigongshouyi : MonoBehaviour
             // Moves the labels back by 6 once nowIndex drops below Text1 and highlights Text6.
             if (nowIndex < int.Parse(page.Find("Text1").GetComponent<Text>().text))
             {
-                foreach (Transform item1 in page)
+                foreach (Transform label in page)
                 {
-                    int items = int.Parse(item1.GetComponent<Text>().text);
-                    items -= 6;
-                    item1.GetComponent<Text>().text = items.ToString();
-                    if (item1.name.Contains("Text6"))
+                    int pagenumber = int.Parse(label.GetComponent<Text>().text);
+                    pagenumber -= 6;
+                    label.GetComponent<Text>().text = pagenumber.ToString();
+                    if (label.name.Contains("Text6"))
                     {
-                        item1.GetComponent<Text>().color = Color.red;
+                        label.GetComponent<Text>().color = Color.red;
                     }
                     else
                     {
-                        item1.GetComponent<Text>().color = Color.black;
+                        label.GetComponent<Text>().color = Color.black;
                     }
                 }
             }

@@ -47,22 +47,22 @@ public class zijingindex : MonoBehaviour
     public void changetext(string name, object udata)
     {
         Debug.Log("changetext");
-        string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(inttrans) + 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) + 6).ToString();
     }
     public void changemin(string name, object udata)
     {
-        string inttrans = transform.GetComponent<Text>().text;
-        transform.GetComponent<Text>().text = (int.Parse(inttrans) - 6).ToString();
+        string page = transform.GetComponent<Text>().text;
+        transform.GetComponent<Text>().text = (int.Parse(page) - 6).ToString();
     }
     public void indexOnclick()
     {
         ZIJINGMINGXI.instance.DeleteOldImage();
-        string inttrans = transform.GetComponent<Text>().text;
-        HttpWork.instance.GetAdMoney(inttrans);
+        string page = transform.GetComponent<Text>().text;
+        HttpWork.instance.GetAdMoney(page);
         // nowIndex is stored before the bound check, so it holds the clicked number even when the
         // method returns early.
-        ZIJINGMINGXI.nowIndex = int.Parse(inttrans);
+        ZIJINGMINGXI.nowIndex = int.Parse(page);
         if (ZIJINGMINGXI.nowIndex > ZIJINGMINGXI.maxnumber)
         {
             return;
@@ -70,7 +70,7 @@ public class zijingindex : MonoBehaviour
         // Colours the clicked label red and every other label in the row black.
         foreach (Transform tr in transform.parent)
         {
-            if (tr.GetComponent<Text>().text.Contains(inttrans))
+            if (tr.GetComponent<Text>().text.Contains(page))
             {
                 Debug.Log(tr.name);
                 tr.GetComponent<Text>().color = Color.red;

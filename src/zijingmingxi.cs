@@ -54,17 +54,17 @@ public class ZIJINGMINGXI : MonoBehaviour {
         {
             if (nowIndex > int.Parse(page.Find("Text6").GetComponent<Text>().text))
             {
-                foreach (Transform all in page)
+                foreach (Transform label in page)
                 {
-                    int indexchangetext = int.Parse(all.GetComponent<Text>().text) + 6;
-                    all.GetComponent<Text>().text = indexchangetext.ToString();
-                    if (all.name.Contains("Text1"))
+                    int pagenumber = int.Parse(label.GetComponent<Text>().text) + 6;
+                    label.GetComponent<Text>().text = pagenumber.ToString();
+                    if (label.name.Contains("Text1"))
                     {
-                        all.GetComponent<Text>().color = Color.red;
+                        label.GetComponent<Text>().color = Color.red;
                     }
                     else
                     {
-                        all.GetComponent<Text>().color = Color.black;
+                        label.GetComponent<Text>().color = Color.black;
                     }
                 }
             }
@@ -93,17 +93,17 @@ public class ZIJINGMINGXI : MonoBehaviour {
         {
             if (nowIndex < int.Parse(page.Find("Text1").GetComponent<Text>().text))
             {
-                foreach (Transform all in page)
+                foreach (Transform label in page)
                 {
-                    int indexchangetext = int.Parse(all.GetComponent<Text>().text) - 6;
-                    all.GetComponent<Text>().text = indexchangetext.ToString();
-                    if (all.name.Contains("Text6"))
+                    int pagenumber = int.Parse(label.GetComponent<Text>().text) - 6;
+                    label.GetComponent<Text>().text = pagenumber.ToString();
+                    if (label.name.Contains("Text6"))
                     {
-                        all.GetComponent<Text>().color = Color.red;
+                        label.GetComponent<Text>().color = Color.red;
                     }
                     else
                     {
-                        all.GetComponent<Text>().color = Color.black;
+                        label.GetComponent<Text>().color = Color.black;
                     }
                 }
             }
