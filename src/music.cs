@@ -11,7 +11,7 @@ public class music : MonoBehaviour
     public GameObject music_start;
     public GameObject music_stop;
     bool is_touch;
-    private int music_muted;
+    private int music_is_play;
     AudioSource music_volume;
     public static music instance {
         get {
@@ -27,14 +27,14 @@ public class music : MonoBehaviour
        
         // A missing key means on. Any value other than 0 or 1 leaves is_touch false and both
         // objects as the scene set them.
-        music_muted = PlayerPrefs.GetInt ("music_is_play", 1);
-        if(music_muted == 1)
+        music_is_play = PlayerPrefs.GetInt ("music_is_play", 1);
+        if(music_is_play == 1)
         {
             music_stop.SetActive (false);
             music_start.SetActive (true);
             is_touch = true;
         }
-        else if (music_muted == 0) {
+        else if (music_is_play == 0) {
             music_stop.SetActive(true);
             music_start.SetActive (false);
             is_touch = false;

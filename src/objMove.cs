@@ -5,7 +5,7 @@ using UnityEngine.Events;
 
 public class objMove : MonoBehaviour {
     public Transform right;
-    float time_complt;
+    float passed_time;
     int length;
     // Use this for initialization
     void Start () {
@@ -100,56 +100,56 @@ public class objMove : MonoBehaviour {
         Singleton<event_manager>.Instance.remove_listener("objstartmove", objstartmove);
     }
     int crossnumber;
-    float time_nmuber = 7;
+    float ad_interval = 7;
     // Update is called once per frame
     void Update () {
         if (!game_start.start)
         {
             return;
         }
-        time_complt += Time.deltaTime;
-        if (time_complt >= time_nmuber)
+        passed_time += Time.deltaTime;
+        if (passed_time >= ad_interval)
         {
-            time_complt = 0;
+            passed_time = 0;
             game_start.start = false;
-            GameObject number = GameObject.Find(obj_number.ToString());
-            ui_move cai = number.gameObject.transform.GetComponent<ui_move>();
-            switch (cai.type)
+            GameObject tile = GameObject.Find(obj_number.ToString());
+            ui_move move = tile.GetComponent<ui_move>();
+            switch (move.type)
             {
                 case "0":
                     GameObject obj = resource_manager.load_game_prefab("wenzi");
                     GameObject insta = GameObject.Instantiate(obj, transform.parent);
-                    Singleton<PersonMessage>.Instance.money = cai.money;
-                    insta.GetComponent<player>().number = System.Convert.ToSingle(cai.time);
-                    insta.transform.Find("Image").Find("GameObject").Find("Image").Find("Text1").GetComponent<Text>().text = cai.content;
+                    Singleton<PersonMessage>.Instance.money = move.money;
+                    insta.GetComponent<player>().number = System.Convert.ToSingle(move.time);
+                    insta.transform.Find("Image").Find("GameObject").Find("Image").Find("Text1").GetComponent<Text>().text = move.content;
                     game_start.start = false;
-                    number.gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("move_UI/IMG_3053");
-                    HttpWork.instance.MoneyToPerson(cai.id, cai.money);
-                    Debug.Log(cai.id + ":" + cai.money);
+                    tile.GetComponent<Image>().sprite = Resources.Load<Sprite>("move_UI/IMG_3053");
+                    HttpWork.instance.MoneyToPerson(move.id, move.money);
+                    Debug.Log(move.id + ":" + move.money);
                     break;
                 case "1":
                     GameObject img = resource_manager.load_game_prefab("image");
                     GameObject inst = GameObject.Instantiate(img, transform.parent);
-                    Singleton<PersonMessage>.Instance.money = cai.money;
-                    inst.GetComponent<player>().number = System.Convert.ToSingle(cai.time);
-                    inst.transform.Find("Image (1)").Find("Image").GetComponent<LOGO_LOad>().load_Logo(cai.content);
+                    Singleton<PersonMessage>.Instance.money = move.money;
+                    inst.GetComponent<player>().number = System.Convert.ToSingle(move.time);
+                    inst.transform.Find("Image (1)").Find("Image").GetComponent<LOGO_LOad>().load_Logo(move.content);
                     game_start.start = false;
-                    number.gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("move_UI/IMG_3055");
-                    HttpWork.instance.MoneyToPerson(cai.id, cai.money);
+                    tile.GetComponent<Image>().sprite = Resources.Load<Sprite>("move_UI/IMG_3055");
+                    HttpWork.instance.MoneyToPerson(move.id, move.money);
                     break;
                 case "2":
                     GameObject objplayer = resource_manager.load_game_prefab("player");
                     GameObject instaplayer = GameObject.Instantiate(objplayer, transform.parent);
-                    Singleton<PersonMessage>.Instance.money = cai.money;
-                    instaplayer.transform.Find("player").Find("video").GetComponent<UnityEngine.Video.VideoPlayer>().url = cai.content;
+                    Singleton<PersonMessage>.Instance.money = move.money;
+                    instaplayer.transform.Find("player").Find("video").GetComponent<UnityEngine.Video.VideoPlayer>().url = move.content;
                     instaplayer.transform.Find("player").Find("video").GetComponent<UnityEngine.Video.VideoPlayer>().Play();
-                    instaplayer.GetComponent<player>().number = System.Convert.ToSingle(cai.time);
-                    Debug.Log("message.content:" + cai.content);
+                    instaplayer.GetComponent<player>().number = System.Convert.ToSingle(move.time);
+                    Debug.Log("message.content:" + move.content);
                     Debug.Log("URL:" + instaplayer.transform.Find("player").Find("video").GetComponent<UnityEngine.Video.VideoPlayer>().url);
                      game_start.start = false;
-                    number.gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("move_UI/IMG_3054");
-                    HttpWork.instance.MoneyToPerson(cai.id, cai.money);
-                    Debug.Log(cai.id + ":" + cai.money);
+                    tile.GetComponent<Image>().sprite = Resources.Load<Sprite>("move_UI/IMG_3054");
+                    HttpWork.instance.MoneyToPerson(move.id, move.money);
+                    Debug.Log(move.id + ":" + move.money);
                     break;
                  
             }

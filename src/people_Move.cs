@@ -6,7 +6,7 @@ public class people_move : MonoBehaviour {
     public Transform lift_obj;
     public Transform right_obj;
 
-    int num = -1;
+    int direction = -1;
     float timeframe;
     public Canvas canvas;
     public int speed = 40;
@@ -27,16 +27,16 @@ public class people_move : MonoBehaviour {
 
         if (transform.position.x <= lift_obj.position.x)
         {
-            num = 1;
+            direction = 1;
             transform.localScale = new Vector3(-1,1,1);
         }
         if (transform.position.x >= right_obj.position.x)
         {
-            num = -1;
+            direction = -1;
             transform.localScale = new Vector3(1, 1, 1);
         }
 
-        transform.Translate(new Vector3(speed * Time.deltaTime * num, 0, 0));
+        transform.Translate(new Vector3(speed * Time.deltaTime * direction, 0, 0));
         timeframe += Time.deltaTime;
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class player : MonoBehaviour {
     public float number;
-    int num = 10;
+    int seconds_left = 10;
     public Text clockNumber;
     // Use this for initialization
     void Start () {
@@ -16,41 +16,41 @@ public class player : MonoBehaviour {
         number -= Time.deltaTime;
         if(number <= 9)
         {
-           num = 9;
+           seconds_left = 9;
         }
         if (number <= 8)
         {
-            num = 8;
+            seconds_left = 8;
         }
         if (number <= 7)
         {
-            num = 7;
+            seconds_left = 7;
         }
         if (number <= 6)
         {
-            num = 6;
+            seconds_left = 6;
         }
         if (number <= 5)
         {
-            num = 5;
+            seconds_left = 5;
         }
         if (number <= 4)
         {
-            num = 4;
+            seconds_left = 4;
         }
         if (number <= 3)
         {
-            num = 3;
+            seconds_left = 3;
         }
         if (number <= 2)
         {
-            num = 2;
+            seconds_left = 2;
         }
         if (number <= 1)
         {
-            num = 1;
+            seconds_left = 1;
         }
-        clockNumber.text = num.ToString();
+        clockNumber.text = seconds_left.ToString();
         
         if (number <= 0)
         {
@@ -65,8 +65,8 @@ public class player : MonoBehaviour {
             
             GL.Clear(true, true, Color.black);
 
-            int flag = PlayerPrefs.GetInt("music_is_play",1);
-            if(flag==0){
+            int music_is_play = PlayerPrefs.GetInt("music_is_play",1);
+            if(music_is_play==0){
                 return;
             }
             single<sound_manage>.Instance.add_coin_music();

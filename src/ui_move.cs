@@ -25,8 +25,7 @@ public class ui_move : MonoBehaviour {
         {
             speed = 15;
         }
-        Transform lft_obj = transform.parent.Find("lift");
-        lift_obj = lft_obj;
+        lift_obj = transform.parent.Find("lift");
 
         Singleton<event_manager>.Instance.add_listener("objchange", objchange);
     }
@@ -65,8 +64,7 @@ public class ui_move : MonoBehaviour {
     void Update()
     {
        
-        Transform rht_obj = transform.parent.Find("right");
-        right_obj = rht_obj;
+        right_obj = transform.parent.Find("right");
         if (!game_start.start)
         {
             return;

@@ -122,11 +122,11 @@ public class userdata : MonoBehaviour {
         print("Application.version:" + Application.version);
         // The versions are compared number by number, so "1.10.0" counts as newer than "1.9.0",
         // unlike a plain string comparison.
-        System.Version apprentversion = new System.Version(Singleton<VersionMseeage>.Instance.version);
+        System.Version server_version = new System.Version(Singleton<VersionMseeage>.Instance.version);
         System.Version version = new System.Version(Application.version);
         // Only a strictly newer server version opens the update prompt; an equal or older one
         // shows nothing here.
-        if (apprentversion <= version)
+        if (server_version <= version)
         {
         }
         else

@@ -44,11 +44,11 @@ public class version : MonoBehaviour {
         print("Application.version:" + Application.version);
         //服务器传递版本
         print("VersionMseeage.Instance.version:" + Singleton<VersionMseeage>.Instance.version);
-        System.Version apprentversion = new System.Version(Singleton<VersionMseeage>.Instance.version);
+        System.Version server_version = new System.Version(Singleton<VersionMseeage>.Instance.version);
         System.Version version = new System.Version(Application.version);
         // Unlike userdata.versioninit, both outcomes open a prompt, so a manual check always gets
         // an answer.
-        if (apprentversion <= version)
+        if (server_version <= version)
         {
             //提示已经是最新版本
             GameObject show = resource_manager.load_prefab("gengxin_no");
