@@ -38,7 +38,7 @@ public class HttpWork : MonoBehaviour
     private string team_money_url = url + "/api/team/details"; //团队收益
     private string loginout = url + "/api/logout";   //退出身份
     private string add_mima_url = url + "/api/save-cash-out-password"; //添加取现密码
-    private string onlie_url = url + "/api/is_online?is_online=1";  //验证是否是登录型号
+    private string online_url = url + "/api/is_online?is_online=1";  //验证是否是登录型号
     #endregion
 
     //单例模式
@@ -70,14 +70,14 @@ public class HttpWork : MonoBehaviour
 
     }
 
-    public void onlie()
+    public void online()
     {
 
-        StartCoroutine(onliee(onlie_url));
+        StartCoroutine(online(online_url));
 
     }
 
-    IEnumerator onliee(string url)
+    IEnumerator online(string url)
     {
 
         Dictionary<string, string> header = new Dictionary<string, string>();
@@ -89,7 +89,7 @@ public class HttpWork : MonoBehaviour
         {
             Debug.Log(www.error);
             Debug.Log(www.error);
-            onlie_obj obj = new onlie_obj();
+            online_obj obj = new online_obj();
             JsonUtility.FromJsonOverwrite(www.text, obj);
             if (Singleton<PersonMessage>.Instance.scee == 2 || Singleton<PersonMessage>.Instance.scee == 3)
             {
@@ -265,17 +265,17 @@ public class HttpWork : MonoBehaviour
     /// </summary>
     public void loginOut()
     {
-        StartCoroutine(loginLout(loginout));
+        StartCoroutine(loginOut(loginout));
     }
     /// <summary>
     /// 解除身份
     /// </summary>
     public void jiechu()
     {
-        StartCoroutine(loginLout(loginout));
+        StartCoroutine(loginOut(loginout));
     }
 
-    IEnumerator loginLout(string url)
+    IEnumerator loginOut(string url)
     {
         Dictionary<string, string> header = new Dictionary<string, string>();
         header.Add("Authorization", "Bearer " + Singleton<game_ui>.Instance.token);
@@ -356,7 +356,7 @@ public class HttpWork : MonoBehaviour
     //广告
     public void AdmmentMoney(string page)
     {
-        StartCoroutine(admmenaMoney(fund_url, page));
+        StartCoroutine(AdmmentMoney(fund_url, page));
     }
     public void GetAdMoney(string page)
     {
@@ -592,7 +592,7 @@ public class HttpWork : MonoBehaviour
 
 
     //广告
-    IEnumerator admmenaMoney(string url, string page)
+    IEnumerator AdmmentMoney(string url, string page)
     {
         Dictionary<string, string> header = new Dictionary<string, string>();
         header.Add("Authorization", "Bearer " + Singleton<game_ui>.Instance.token);
@@ -926,7 +926,7 @@ public class HttpWork : MonoBehaviour
         if (www.error != null)
         {
             Debug.Log(www.error);
-            onlie_obj obj = new onlie_obj();
+            online_obj obj = new online_obj();
             JsonUtility.FromJsonOverwrite(www.text, obj);
             if (obj.status == 401)
             {
@@ -1285,7 +1285,7 @@ public class HttpWork : MonoBehaviour
         if (www.error != null)
         {
             Debug.Log(www.error);
-            onlie_obj obj = new onlie_obj();
+            online_obj obj = new online_obj();
             JsonUtility.FromJsonOverwrite(www.text, obj);
             if (obj.status == 401)
             {

@@ -37,7 +37,7 @@ public class user_data
 }
 
 [System.Serializable]
-public class onlie_obj
+public class online_obj
 {
     public int status;
     public string message;

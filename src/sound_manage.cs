@@ -44,7 +44,7 @@ public class sound_manage : single<sound_manage>
         GL.Clear(false, true, Color.black);
         Debug.Log("PersonMessage.Instance.scee:" + Singleton<PersonMessage>.Instance.scee);
         if (Singleton<PersonMessage>.Instance.scee == 2 || Singleton<PersonMessage>.Instance.scee == 3) {
-            HttpWork.instance.onlie();
+            HttpWork.instance.online();
         }
 
     }
