@@ -123,23 +123,23 @@ public class tuaduicontent : MonoBehaviour
     }
     public void guanggao(string name, object udata)
     {
-        team_list self = (team_list)udata;
+        team_list reply = (team_list)udata;
         // A reply without pageCount leaves the rows and page limits unchanged.
-        if (self.data.pageCount == null)
+        if (reply.data.pageCount == null)
         {
             return;
         }
         // pageCount arrives as a string, and int.Parse throws if it is not numeric.
-        maxint = int.Parse(self.data.pageCount);
-        maxnumber = int.Parse(self.data.pageCount);
-        total.text = self.data.pageCount;
-        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * self.data.list.Length);
-        for (int i = 0; i < self.data.list.Length; i++)
+        maxint = int.Parse(reply.data.pageCount);
+        maxnumber = int.Parse(reply.data.pageCount);
+        total.text = reply.data.pageCount;
+        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * reply.data.list.Length);
+        for (int i = 0; i < reply.data.list.Length; i++)
         {
-            var prefabs = resource_manager.ipt_prefab("ipt_dif");
-            var gameobj = Instantiate(prefabs, transform);
-            gameobj.GetComponent<zijingipt>().IDname.text = self.data.list[i].username_alias;
-            gameobj.GetComponent<zijingipt>().Data.text = self.data.list[i].created_at;
+            var prefab = resource_manager.ipt_prefab("ipt_dif");
+            var gameobj = Instantiate(prefab, transform);
+            gameobj.GetComponent<zijingipt>().IDname.text = reply.data.list[i].username_alias;
+            gameobj.GetComponent<zijingipt>().Data.text = reply.data.list[i].created_at;
         }
     }
     public void DeleteOldImage()  //删除旧图片

@@ -117,24 +117,24 @@ public class tuigongshouyi : MonoBehaviour
     }
     public void guanggao(string name, object udata)
     {
-        team_money self = (team_money)udata;
+        team_money reply = (team_money)udata;
         // A reply without pageCount leaves the current rows and limits unchanged.
-        if (self.data.pageCount == null)
+        if (reply.data.pageCount == null)
         {
             return;
         }
-        maxint = int.Parse(self.data.pageCount);
-        maxnumber = int.Parse(self.data.pageCount);
-        total.text = self.data.pageCount;
-        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * self.data.list.Length);
-        for (int i = 0; i < self.data.list.Length; i++)
+        maxint = int.Parse(reply.data.pageCount);
+        maxnumber = int.Parse(reply.data.pageCount);
+        total.text = reply.data.pageCount;
+        gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 200 * reply.data.list.Length);
+        for (int i = 0; i < reply.data.list.Length; i++)
         {
-            var prefabs = resource_manager.ipt_prefab("iptzijing");
-            var gameobj = Instantiate(prefabs, transform);
-            gameobj.GetComponent<zijingipt>().Data.text = self.data.list[i].created_at;
-            gameobj.GetComponent<zijingipt>().IDname.text = self.data.list[i].username_alias;
+            var prefab = resource_manager.ipt_prefab("iptzijing");
+            var gameobj = Instantiate(prefab, transform);
+            gameobj.GetComponent<zijingipt>().Data.text = reply.data.list[i].created_at;
+            gameobj.GetComponent<zijingipt>().IDname.text = reply.data.list[i].username_alias;
             // Money is shown with a leading plus sign as the server sends it.
-            gameobj.GetComponent<zijingipt>().money.text = "+" + self.data.list[i].money;
+            gameobj.GetComponent<zijingipt>().money.text = "+" + reply.data.list[i].money;
         }
     }
     public void DeleteOldImage()  //删除旧图片

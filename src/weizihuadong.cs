@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// </summary>
 public class weizihuadong : MonoBehaviour
 {
-    float textlimit = 0;
+    float passed_time = 0;
     float speed = 20;
     // Use this for initialization
     void Start()
@@ -26,10 +26,10 @@ public class weizihuadong : MonoBehaviour
         // 280–359 for 9 s. Lengths up to 48 and 60–95 never move.
         if (transform.Find("Text1").GetComponent<Text>().text.Length > 48 && transform.Find("Text1").GetComponent<Text>().text.Length < 60)
         {
-            textlimit += Time.deltaTime;
-            if (textlimit > 3)
+            passed_time += Time.deltaTime;
+            if (passed_time > 3)
             {
-                // This return ends the whole Update, so later blocks are skipped. textlimit is
+                // This return ends the whole Update, so later blocks are skipped. passed_time is
                 // never reset.
                 return;
             }
@@ -37,8 +37,8 @@ public class weizihuadong : MonoBehaviour
         }
         else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 108 && transform.Find("Text1").GetComponent<Text>().text.Length < 180)
         {
-            textlimit += Time.deltaTime;
-            if (textlimit > 5)
+            passed_time += Time.deltaTime;
+            if (passed_time > 5)
             {
                 return;
             }
@@ -46,8 +46,8 @@ public class weizihuadong : MonoBehaviour
         }
         else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 180 && transform.Find("Text1").GetComponent<Text>().text.Length < 280)
         {
-            textlimit += Time.deltaTime;
-            if (textlimit > 7)
+            passed_time += Time.deltaTime;
+            if (passed_time > 7)
             {
                 return;
             }
@@ -55,8 +55,8 @@ public class weizihuadong : MonoBehaviour
         }
         else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 280 && transform.Find("Text1").GetComponent<Text>().text.Length < 360)
         {
-            textlimit += Time.deltaTime;
-            if (textlimit > 9)
+            passed_time += Time.deltaTime;
+            if (passed_time > 9)
             {
                 return;
             }
@@ -65,8 +65,8 @@ public class weizihuadong : MonoBehaviour
         // Lengths 96–107 and 360 or more reach only this block, which caps at 11 s.
         else if (transform.Find("Text1").GetComponent<Text>().text.Length >= 96)
         {
-            textlimit += Time.deltaTime;
-            if (textlimit > 11)
+            passed_time += Time.deltaTime;
+            if (passed_time > 11)
             {
                 return;
             }
