@@ -13,7 +13,6 @@ public partial class message : MonoBehaviour {
         {
             string title = Singleton<PersonMessage>.Instance.title;
             string out_message = Singleton<PersonMessage>.Instance.out_message;
-            resource_manager.load_game_prefab("message_prefab");
             GameObject obj = Instantiate(resource_manager.load_game_prefab("message_prefab"));
             obj.transform.SetParent(GameObject.Find("Canvas").transform, false);
             Debug.Log(title);

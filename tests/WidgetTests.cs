@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs that need no server: music, clock and labels, small widgets, frame animation, picture copy.
+/// Screens that need no server: music, clock and labels, small widgets, frame animation, picture copy.
 /// </summary>
 [Collection("app")]
 public class WidgetTests
